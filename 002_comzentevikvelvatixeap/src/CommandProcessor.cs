@@ -150,9 +150,8 @@ namespace com.zentevik.velvatix.eap
                             HandleCopyPaste(ref curCommand, ref prevCommand, objUILogic.getSlotMediaCount(curCommand.SlotID));
                         }
 
-                        // A previous command of EAP_NONE is treated as a cut, whose ActionData
-                        // holds the media to move.
-                        if (prevCommand.EAPCmd == EAPCOMMANDS.EAP_NONE && curCommand.EAPCmd == EAPCOMMANDS.EAP_PASTE)
+                        // A previous cut, whose ActionData holds the media to move.
+                        if (prevCommand.EAPCmd == EAPCOMMANDS.EAP_CUT && curCommand.EAPCmd == EAPCOMMANDS.EAP_PASTE)
                         {
                             // Handle Cut/Paste Action
                             HandleSchCutPaste(ref curCommand, ref prevCommand, objUILogic.getSlotMediaCount(curCommand.SlotID));
@@ -285,9 +284,9 @@ namespace com.zentevik.velvatix.eap
 
                     this.DeleteThumbnailsFromSlot(prevCommand.SlotID, deletedMedia1);
 
-                    // Only a paste that followed a cut (EAP_NONE) puts the media back in their
+                    // Only a paste that followed a cut (EAP_CUT) puts the media back in their
                     // source slot. A copy's source was never changed.
-                    if (prevPrevCommand.EAPCmd == EAPCOMMANDS.EAP_NONE)
+                    if (prevPrevCommand.EAPCmd == EAPCOMMANDS.EAP_CUT)
                     {
                         // Handles CTRL + X
                         // Add the images to source slot at their previous position

@@ -57,15 +57,15 @@ namespace com.zentevik.velvatix.eap.db
                     {
                         Stream resourceStream = cas.GetManifestResourceStream(kvp.Value);
                         TextReader tr = new StreamReader(resourceStream);
-                        FbScript script = new FbScript(tr);
+                        FbScript script = new FbScript(tr.ReadToEnd());
                         script.Parse();
-                        foreach (String scriptRow in script.Results)
+                        foreach (FbStatement scriptRow in script.Results)
                         {
-                            fbe.SqlStatements.Add(scriptRow);
+                            fbe.Statements.Add(scriptRow);
                         }
                     }
                 }
-                if (fbe.SqlStatements.Count > 0)
+                if (fbe.Statements.Count > 0)
                 {
                     fbe.Execute();
                     Logger.Instance.Info("DB tasks done...");

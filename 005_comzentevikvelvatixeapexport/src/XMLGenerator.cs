@@ -135,7 +135,7 @@ namespace com.zentevik.velvatix.eap.export {
 
                         foreach (KeyValuePair<int, EAPMedia> media2 in mediaList2) {                            
                             media = media2.Value;
-                            if (media.MediaType == EAPMediaType.PHOTO) {
+                            if (media.MediaType == EAPMediaType.IMAGE) {
                                 tagname = TGN_IMG;
                             } else {
                                 tagname = TGN_VIDEO;

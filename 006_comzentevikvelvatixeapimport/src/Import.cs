@@ -197,7 +197,7 @@ namespace com.zentevik.velvatix.eap.import
                 // folders are registered under the same tag.
                 if (!isTagAdded)
                 {
-                    getTagFromDB.Invoke(tagName, EAPTagType.NORMAL, ref tagId, ref finalTagName);
+                    getTagFromDB.Invoke(tagName, EAPTagType.FOLDER, ref tagId, ref finalTagName);
                     isTagAdded = true;
                 }
                 // A failed registration is reported in the duplicate list.

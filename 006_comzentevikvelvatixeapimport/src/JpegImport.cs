@@ -72,7 +72,7 @@ namespace com.zentevik.velvatix.eap.import
             int tagId = this.TagID; // to avoid duplicate tag errors
             int duplicateMediaId = -1;
 
-            this.TagType = EAPTagType.NORMAL;
+            this.TagType = EAPTagType.FOLDER;
             try
             {
                 // A file that cannot be read or hashed is also reported in the duplicate list.

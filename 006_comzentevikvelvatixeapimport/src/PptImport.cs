@@ -35,7 +35,7 @@ namespace com.zentevik.velvatix.eap.import
 
         public override bool ImportMedia(string filePath, ref ArrayList listDuplicates)
         {
-            this.TagType = EAPTagType.POWERPOINT;
+            this.TagType = EAPTagType.PPT;
             this.OriginalFilePath = filePath;
 
             string slideName = "";
@@ -65,7 +65,7 @@ namespace com.zentevik.velvatix.eap.import
                     slideName = SLIDENAME + (sliidId).ToString();
                     // Third progress phase. With 5 slides, the first kept slide reports 11 of 15.
                     // BeginInvoke runs the handler asynchronously and throws if it is unset.
-                    importProgPPTEventHandler.BeginInvoke(slideName, ((keys.Count * 2) + sliidId), keys.Count * 3, EAPTagType.POWERPOINT.ToString(), null, null);
+                    importProgPPTEventHandler.BeginInvoke(slideName, ((keys.Count * 2) + sliidId), keys.Count * 3, EAPTagType.PPT.ToString(), null, null);
                     this.FileHashName = key;
                     this.ResizedFilePath = this.imageList[key];
                     this.SaveMedia();
@@ -151,7 +151,7 @@ namespace com.zentevik.velvatix.eap.import
             int placeholderY = 0;
 
             // Initial progress report, step 1 of 100, before slide counts are known.
-            this.importProgPPTEventHandler.BeginInvoke(filePath, 1, 100, EAPTagType.POWERPOINT.ToString(), null, null);
+            this.importProgPPTEventHandler.BeginInvoke(filePath, 1, 100, EAPTagType.PPT.ToString(), null, null);
             try
             {
                 // setting license for aspose to work without evelation period check
@@ -179,7 +179,7 @@ namespace com.zentevik.velvatix.eap.import
                 for (int i = 1; i <= ppt.Slides.LastSlidePosition; i++)
                 {
                     // First progress phase, steps 1 to N out of N*3.
-                    importProgPPTEventHandler.BeginInvoke(filePath, i, ppt.Slides.LastSlidePosition * 3, EAPTagType.POWERPOINT.ToString(), null, null);
+                    importProgPPTEventHandler.BeginInvoke(filePath, i, ppt.Slides.LastSlidePosition * 3, EAPTagType.PPT.ToString(), null, null);
                     Slide oSlide = ppt.GetSlideByPosition(i);
 
                     // Check and handle readable fonts
@@ -320,7 +320,7 @@ namespace com.zentevik.velvatix.eap.import
                 // Second progress phase, steps N+1 to 2N out of N*3.
                 for (int i = 1; i <= pres.Slides.LastSlidePosition; i++)
                 {
-                    importProgPPTEventHandler.BeginInvoke(filePath, pres.Slides.LastSlidePosition + i, pres.Slides.LastSlidePosition * 3, EAPTagType.POWERPOINT.ToString(), null, null);
+                    importProgPPTEventHandler.BeginInvoke(filePath, pres.Slides.LastSlidePosition + i, pres.Slides.LastSlidePosition * 3, EAPTagType.PPT.ToString(), null, null);
                     // This object represents a Slide and All slide docuement properties.
                     prevSlide = pres.GetSlideByPosition(i);
                     temporaryFile = Path.GetTempFileName();

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using com.zentevik.velvatix.eap.clockctrl;
 using com.zentevik.velvatix.eap.media;
 using com.zentevik.velvatix.eap.EAPCommon;
-using ImageProcessing;
 
 namespace com.zentevik.velvatix.eap.control.ui
 {

@@ -45,7 +45,7 @@ namespace com.zentevik.velvatix.eap.control.ui
             lblThumbCount.Tag = TagIdentifier.IDENTIFIER_THUMB_COUNT;
             // PowerPoint tags get a 16x16 icon. All others get the 14x11 folder icon, which
             // matches the designer default.
-            if (eapTag.TagType == EAPTagType.POWERPOINT_TAG)
+            if (eapTag.TagType == EAPTagType.PPT)
             {
                 picBoxIcon.Size = new System.Drawing.Size(16, 16);
                 picBoxIcon.Image = Resources.ppt_without_bg;
