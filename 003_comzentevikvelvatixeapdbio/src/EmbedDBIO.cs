@@ -42,7 +42,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 inst = new EmbedDBIO();
                 // The database file must already exist under the program data path. It is never
                 // created here.
-                string dataPath = EAPString.getInstance().GetProgramDataPath() + "\\SNEAKERNETDB.FDB";
+                string dataPath = Path.Combine(EAPString.getInstance().GetProgramDataPath(), "SNEAKERNETDB.FDB");
                 Logger.Instance.Log("Opening DB: " + dataPath);
                 if (!File.Exists(dataPath))
                 {

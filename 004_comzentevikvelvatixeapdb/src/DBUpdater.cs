@@ -27,6 +27,7 @@ namespace com.zentevik.velvatix.eap.db
             csb.UserID = "SYSDBA";
             csb.Password = "masterkey";
             csb.ServerType = FbServerType.Embedded;
+            CreateDBIfNotExists(csb);
             con = new FbConnection(csb.ToString());
             con.Open();
         }
