@@ -38,7 +38,7 @@ namespace com.zentevik.velvatix.eap.tests
         public void TagPaneHeaderDoubleClickTogglesAll()
         {
             ThumbnailPane pane = new ThumbnailPane();
-            pane.SetContentType(AreaType.CONTENT, new EAPTag(4, "tag", EAPTagType.FOLDER, 2), ThumbDisplayType.THUMBNAIL);
+            pane.SetContentType(control.ui.AreaType.CONTENT, new EAPTag(4, "tag", EAPTagType.FOLDER, 2), ThumbDisplayType.THUMBNAIL);
             pane.RefreshMedia(new List<EAPMedia>(Videos(1, 2).Values));
             System.Reflection.MethodInfo doubleClick = typeof(ThumbnailPane).GetMethod("pnlHeader_OnHeaderDoubleClick",
                 System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);

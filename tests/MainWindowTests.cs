@@ -1,0 +1,185 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Linq;
+using System.Windows.Forms;
+using com.zentevik.velvatix.eap.control.ui;
+using com.zentevik.velvatix.eap.media;
+using Xunit;
+
+namespace com.zentevik.velvatix.eap.tests
+{
+    /// <summary>
+    /// The edits of a slot through the main window's own handlers, as its menus and panes call
+    /// them, against a database the maintenance program built.
+    /// </summary>
+    public class MainWindowTests : IDisposable
+    {
+        readonly UILogic logic;
+        readonly EAPMainForm form;
+        readonly string schedule;
+        readonly int tagID = -1, slotA, slotB;
+        readonly int[] media = new int[3];
+
+        public MainWindowTests()
+        {
+            Environment.CurrentDirectory = TestData.Folder;
+            logic = UILogic.Instance;
+            string tagName = "tag" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            logic.AddTag(tagName, "FOLDER", ref tagID);
+            for (int i = 0; i < 3; i++)
+            {
+                logic.AddMedia(tagID, EAPMediaType.VIDEO, "file" + (10 - i * 4), "/videos/" + tagName + i + ".mpg");
+                media[i] = logic.FetchMediaBySource("/videos/" + tagName + i + ".mpg", "", 0);
+            }
+            schedule = "schedule" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            slotA = logic.AddTimeslot(schedule, "08:00", "10:00", 1);
+            slotB = logic.AddTimeslot(schedule, "10:00", "12:00", 1);
+            form = new EAPMainForm();
+            form.Show();
+            Call("ReloadSchedules", schedule);
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+
+        object Call(string method, params object[] args)
+        {
+            return typeof(EAPMainForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        void Menu(string item)
+        {
+            Call(item + "_Click", this, EventArgs.Empty);
+        }
+
+        T Field<T>(string name)
+        {
+            return (T)typeof(EAPMainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        ThumbnailPane TagPane
+        {
+            get
+            {
+                foreach (ThumbnailPane pane in Field<FlowLayoutPanel>("pnlContent").Controls)
+                    if (pane.PanelEAPTag.TagID == tagID)
+                        return pane;
+                return null;
+            }
+        }
+
+        SchedulePane SlotPane
+        {
+            get { return Field<SchedulePane>("schedulePane"); }
+        }
+
+        int[] SlotMediaIDs(int slotID)
+        {
+            List<int> ids = new List<int>();
+            foreach (EAPMedia m in logic.FetchAllMediasBySlotID(slotID).Values)
+                ids.Add(m.MediaID);
+            return ids.ToArray();
+        }
+
+        void SelectInSlot(params int[] positions)
+        {
+            foreach (Picture picture in SlotPane.MediaPictureList)
+                picture.Selected = Array.IndexOf(positions, picture.Media.Position) >= 0;
+        }
+
+        void FillSlotA()
+        {
+            TagPane.SelectAllPictures(true);
+            Call("SetContentActive", true);
+            Menu("mnuCopy");
+            Call("SelectSlot", slotA);
+            Call("SetContentActive", false);
+            Menu("mnuPaste");
+        }
+
+        [Fact]
+        public void WindowLoadsTagsInNaturalOrderAndSchedules()
+        {
+            Control count = TagPane.Header.Controls.Cast<Control>().First(c => Equals(c.Tag, TagIdentifier.IDENTIFIER_THUMB_COUNT));
+            Assert.Equal("(3 files)", count.Text);
+            Assert.Equal(new[] { "file2", "file6", "file10" }, new[] { TagPane.MediaList[1].OriginalFileName, TagPane.MediaList[2].OriginalFileName, TagPane.MediaList[3].OriginalFileName });
+            Assert.Contains(schedule, Field<ListBox>("lstSchedules").Items.Cast<string>());
+            Assert.Equal(schedule, Field<string>("_scheduleName"));
+        }
+
+        [Fact]
+        public void CopyFromContentAndPasteIntoSlot()
+        {
+            FillSlotA();
+            Assert.Equal(new[] { media[2], media[1], media[0] }, SlotMediaIDs(slotA));
+            Assert.Equal(3, SlotPane.MediaList.Count);
+        }
+
+        [Fact]
+        public void CutPasteIntoAnotherSlotAndUndoPutsItBack()
+        {
+            FillSlotA();
+            SelectInSlot(1, 2);
+            Menu("mnuCut");
+            Call("SelectSlot", slotB);
+            Menu("mnuPaste");
+            Assert.Equal(new[] { media[0] }, SlotMediaIDs(slotA));
+            Assert.Equal(new[] { media[2], media[1] }, SlotMediaIDs(slotB));
+
+            Menu("mnuUndo");
+            Assert.Equal(new[] { media[2], media[1], media[0] }, SlotMediaIDs(slotA));
+            Assert.Empty(SlotMediaIDs(slotB));
+        }
+
+        [Fact]
+        public void DeleteFromSlotAndUndo()
+        {
+            FillSlotA();
+            SelectInSlot(2);
+            Menu("mnuDelete");
+            Assert.Equal(new[] { media[2], media[0] }, SlotMediaIDs(slotA));
+            Assert.Equal(2, SlotPane.MediaList.Count);
+            Menu("mnuUndo");
+            Assert.Equal(new[] { media[2], media[1], media[0] }, SlotMediaIDs(slotA));
+        }
+
+        [Fact]
+        public void DragFromContentDropsAtThePosition()
+        {
+            Call("SelectSlot", slotA);
+            logic.AddSlotMedia(slotA, media[0], 1);
+            logic.AddSlotMedia(slotA, media[1], 2);
+            Call("DisplaySlotMedia", slotA);
+            foreach (Picture picture in TagPane.MediaPictureList)
+                picture.Selected = picture.Media.MediaID == media[2];
+            Call("tagPane_OnDragDropStart", TagPane, EventArgs.Empty);
+            Call("schedulePane_OnPictureDropped", SlotPane, new DragDropEventArgs(2));
+            Assert.Equal(new[] { media[0], media[2], media[1] }, SlotMediaIDs(slotA));
+        }
+
+        [Fact]
+        public void DragInsideTheSlotReorders()
+        {
+            FillSlotA();
+            SelectInSlot(3);
+            Call("schedulePane_OnRespositioning", SlotPane, EventArgs.Empty);
+            Call("schedulePane_OnPictureDropped", SlotPane, new DragDropEventArgs(1));
+            Assert.Equal(new[] { media[0], media[2], media[1] }, SlotMediaIDs(slotA));
+        }
+
+        [Fact]
+        public void GetTagAddsAnUnusedName()
+        {
+            string name = "new" + Guid.NewGuid().ToString("N").Substring(0, 8), finalName = "";
+            int newTagID = 0;
+            Assert.True(logic.GetTag(name, EAPTagType.PPT, ref newTagID, ref finalName));
+            Assert.Equal(name, finalName);
+            Assert.Equal(newTagID, logic.CheckTagDuplication(name));
+            Assert.Equal(EAPTagType.PPT, logic.FetchAllTags().Find(t => t.TagID == newTagID).TagType);
+        }
+    }
+}
