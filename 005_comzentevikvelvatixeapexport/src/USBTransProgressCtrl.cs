@@ -22,7 +22,7 @@ namespace com.zentevik.velvatix.eap.export
 
         #region Private Members
 
-        private const string _mediaFileTypes = "*.jpg, *.jpeg, *.mpg, *.mpeg";
+        private const string _mediaFileTypes = "*.jpg, *.jpeg, *.mpg, *.mpeg, *.JPG";
         private const string _path = "snpcontents\\";
         private const string _scheduleFileName = "runme.snp";
 
@@ -365,9 +365,9 @@ namespace com.zentevik.velvatix.eap.export
                     files = Directory.GetFiles(_destDrive + _path, mediaType.Trim());
                     foreach(string fname in files)
                     {
-                        // This keeps only the text after the last backslash, so "C:\media\a.jpg"
-                        // becomes "a.jpg". A path with no backslash is returned unchanged.
-                        fileName = System.Text.RegularExpressions.Regex.Replace(fname, @"^.+\\(.+)$", "$1",
+                        // This keeps only the text after the last backslash or slash, so "C:\media\a.jpg"
+                        // becomes "a.jpg". A path with neither is returned unchanged.
+                        fileName = System.Text.RegularExpressions.Regex.Replace(fname, @"^.+[\\/](.+)$", "$1",
                             System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                         fileList.Add(fileName);
                     }
@@ -402,13 +402,13 @@ namespace com.zentevik.velvatix.eap.export
                 foreach(string toCopyFile in toCopyFiles)
                 {
                     existenceChkResult = false;
-                    fname = System.Text.RegularExpressions.Regex.Replace(toCopyFile, @"^.+\\(.+)$", "$1", 
+                    fname = System.Text.RegularExpressions.Regex.Replace(toCopyFile, @"^.+[\\/](.+)$", "$1", 
                         System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    fname = ChkFileNameForVDO(fname);
                     foreach(string existFile in existFilenames)
                     {
-                        // Names are compared exactly as given. Here the name is not lowercased, so
-                        // "CLIP.MPG" will not match an existing "clip.mpg" and will be queued
-                        // again.
+                        // The name is lowercased for videos as it was when copied, so "CLIP.MPG"
+                        // matches an existing "clip.mpg".
                         if(fname.CompareTo(existFile)==0)
                         {
                             existenceChkResult = true;
@@ -429,7 +429,7 @@ namespace com.zentevik.velvatix.eap.export
                     existenceChkResult = false;   
                     foreach(string toCopyFile in toCopyFiles)
                     {
-                        fname = System.Text.RegularExpressions.Regex.Replace(toCopyFile, @"^.+\\(.+)$", "$1", 
+                        fname = System.Text.RegularExpressions.Regex.Replace(toCopyFile, @"^.+[\\/](.+)$", "$1", 
                             System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                         // The deletion check lowercases video names to match how they are stored
                         // on the drive. Without this, an uppercase source name would cause the
@@ -486,7 +486,7 @@ namespace com.zentevik.velvatix.eap.export
                 foreach(string filePath in _orphanFilesToTransfer)
                 {
                     actualFile = filePath;
-                    shortFilename = System.Text.RegularExpressions.Regex.Replace(filePath, @"^.+\\(.+)$", "$1", 
+                    shortFilename = System.Text.RegularExpressions.Regex.Replace(filePath, @"^.+[\\/](.+)$", "$1", 
                         System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                     // Before the size check, missing videos are resolved first so their
@@ -551,7 +551,7 @@ namespace com.zentevik.velvatix.eap.export
                 for(i=0;i<_orphanFilesToTransfer.Count && !_toStop;i++)
                 {
                     actualFile = (string)_orphanFilesToTransfer[i];
-                    shortFilename = System.Text.RegularExpressions.Regex.Replace(actualFile, @"^.+\\(.+)$", "$1", 
+                    shortFilename = System.Text.RegularExpressions.Regex.Replace(actualFile, @"^.+[\\/](.+)$", "$1", 
                         System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                     // The file may have been already copied via some other process 
@@ -652,7 +652,7 @@ namespace com.zentevik.velvatix.eap.export
             try
             {
                 // Regex needs @ (for literal interpretation of \) !
-                string shortFilename = System.Text.RegularExpressions.Regex.Replace(oldFilePath, @"^.+\\(.+)$", "$1", 
+                string shortFilename = System.Text.RegularExpressions.Regex.Replace(oldFilePath, @"^.+[\\/](.+)$", "$1", 
                     System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                 OpenFileDialog openFileDialog = new OpenFileDialog();
@@ -686,7 +686,7 @@ namespace com.zentevik.velvatix.eap.export
                     }
 
                     finalName = openFileDialog.FileNames[0];
-                    fileSelected = System.Text.RegularExpressions.Regex.Replace(finalName, @"^.+\\(.+)$", "$1", 
+                    fileSelected = System.Text.RegularExpressions.Regex.Replace(finalName, @"^.+[\\/](.+)$", "$1", 
                         System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 }
                 openFileDialog.Dispose();

@@ -150,10 +150,10 @@ namespace com.zentevik.velvatix.eap.export {
                             } else {
                                 filePath = media.ObscuredFilePath;
                             }
-                            // Keeps only the part after the last backslash, e.g. C:\media\a.mp4
-                            // becomes /usb/snpcontents/a.mp4. A path without a backslash is kept
+                            // Keeps only the part after the last backslash or slash, e.g. C:\media\a.mp4
+                            // becomes /usb/snpcontents/a.mp4. A path without either is kept
                             // whole.
-                            src = _path + System.Text.RegularExpressions.Regex.Replace(filePath, @"^.+\\(.+)$", "$1", RegexOptions.IgnoreCase);
+                            src = _path + System.Text.RegularExpressions.Regex.Replace(filePath, @"^.+[\\/](.+)$", "$1", RegexOptions.IgnoreCase);
 
                             // The local path goes into the copy list, while the device path goes
                             // into the src attribute.

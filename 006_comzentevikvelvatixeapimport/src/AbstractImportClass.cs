@@ -411,7 +411,7 @@ namespace com.zentevik.velvatix.eap.import
         {
             Image thumbnailImage = null;
             Image fullImage = null;
-            string thumbNailPath = this.ObscureFullDirectory + FOLDERNAME_THUMB + Path.DirectorySeparatorChar;
+            string thumbNailPath = Path.Combine(this.OBSCURE_PARENT_DIRECTORY, CONTENTFOLDERNAME, FOLDERNAME_THUMB.Replace("\\", "")) + Path.DirectorySeparatorChar;
 
             this.objImgProcess.CreateEAPThumbNail(sPhysPath, ref thumbnailImage);
             this.objImgProcess.CreateEAPThumbNail(sPhysPath, ref fullImage);
