@@ -121,6 +121,9 @@ namespace com.zentevik.velvatix.eap
                 ThumbnailPane pane = new ThumbnailPane();
                 pane.Width = pnlContent.ClientSize.Width - 25;
                 pane.SetContentType(control.ui.AreaType.CONTENT, tag, ThumbDisplayType.THUMBNAIL);
+                // The header's name, count and underline take the 35 pixels above the thumbnails.
+                pane.Header.AutoSize = false;
+                pane.Header.Height = 35;
                 pane.RefreshMedia(_uiLogic.FetchAllMediaByTagID(tag.TagID));
                 pane.OnThumbnailMouseClick += new MouseEventHandler(tagPane_OnThumbnailMouseClick);
                 pane.OnThumbnailMouseDoubleClick += new MouseEventHandler(tagPane_OnThumbnailMouseDoubleClick);

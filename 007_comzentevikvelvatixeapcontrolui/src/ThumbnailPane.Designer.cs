@@ -49,6 +49,7 @@ namespace com.zentevik.velvatix.eap.control.ui
             this.flpMain.OnDragDropStart += new System.EventHandler(this.flpMain_DragDropStart);
             this.flpMain.OnThumbnailMouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.flpMain_OnThumbnailMouseDoubleClick);
             this.flpMain.MouseMove += new System.Windows.Forms.MouseEventHandler(this.flpMain_MouseMove);
+            this.flpMain.Resize += new System.EventHandler(this.flpMain_Resize);
             // 
             // ThumbnailPane
             // 

@@ -113,7 +113,8 @@ namespace com.zentevik.velvatix.eap.control.ui
                 flpMain.Padding = EAPConstants.Pad4TagPanel;
                 flpMain.Size = base.Size;
                 // Leaves 35 pixels above the thumbnails for the header. flpMain_Resize uses the
-                // same offset.
+                // same offset. The designer docks flpMain to fill, which would override it.
+                flpMain.Dock = DockStyle.None;
                 flpMain.Location = new Point(0, 35);
                 // A tag pane grows with its thumbnails instead of scrolling.
                 flpMain.AutoSize = true;
