@@ -226,8 +226,7 @@ namespace com.zentevik.velvatix.eap
             _slotID = 0;
             clockWidget.InitSlotData(_uiLogic.FetchSlotsBySchedule(scheduleName));
             schedulePane.PopulateSlotsCombo(clockWidget.WidgetSchedule.AllSlots);
-            if (_slotID == 0)
-                SelectSlot(0);
+            SelectSlot(_slotID);
             clockWidget.refreshSlotClock();
         }
 
