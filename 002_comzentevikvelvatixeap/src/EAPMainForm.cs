@@ -408,21 +408,18 @@ namespace com.zentevik.velvatix.eap
                 CommandProcessor.Instance.ProcessAction(new EAPCommand(EAPCOMMANDS.EAP_COPY, AreaType.SCHEDULE,
                     SelectedContentMedia, 0, null));
             else
-                CommandProcessor.Instance.ProcessAction(new EAPCommand(EAPCOMMANDS.EAP_COPY, AreaType.SLOT,
-                    schedulePane.SelectedMedia.Clone(), _slotID, null));
+                SendToSlot(EAPCOMMANDS.EAP_COPY, schedulePane.SelectedMedia.Clone());
         }
 
         private void mnuCut_Click(object sender, EventArgs e)
         {
             if (!_contentActive)
-                CommandProcessor.Instance.ProcessAction(new EAPCommand(EAPCOMMANDS.EAP_CUT, AreaType.SLOT,
-                    schedulePane.SelectedMedia.Clone(), _slotID, null));
+                SendToSlot(EAPCOMMANDS.EAP_CUT, schedulePane.SelectedMedia.Clone());
         }
 
         private void mnuPaste_Click(object sender, EventArgs e)
         {
-            CommandProcessor.Instance.ProcessAction(new EAPCommand(EAPCOMMANDS.EAP_PASTE, AreaType.SLOT,
-                null, _slotID, null));
+            SendToSlot(EAPCOMMANDS.EAP_PASTE, null);
         }
 
         private void mnuDelete_Click(object sender, EventArgs e)
@@ -430,14 +427,20 @@ namespace com.zentevik.velvatix.eap
             if (_contentActive)
                 return;
             CommandProcessor.Instance.SelelectedSchThumbs = (ArrayList)schedulePane.SelectedMedia.Clone();
-            CommandProcessor.Instance.ProcessAction(new EAPCommand(EAPCOMMANDS.EAP_DELETE, AreaType.SLOT,
-                null, _slotID, null));
+            SendToSlot(EAPCOMMANDS.EAP_DELETE, null);
         }
 
         private void mnuUndo_Click(object sender, EventArgs e)
         {
-            CommandProcessor.Instance.ProcessAction(new EAPCommand(EAPCOMMANDS.EAP_UNDO, AreaType.SLOT,
-                null, _slotID, null));
+            SendToSlot(EAPCOMMANDS.EAP_UNDO, null);
+        }
+
+        /// <summary>
+        /// A command from the selected slot.
+        /// </summary>
+        private void SendToSlot(EAPCOMMANDS command, object actionData)
+        {
+            CommandProcessor.Instance.ProcessAction(new EAPCommand(command, AreaType.SLOT, actionData, _slotID, null));
         }
 
         private void mnuSelectAll_Click(object sender, EventArgs e)
