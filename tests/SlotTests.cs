@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 using com.zentevik.velvatix.eap.clockctrl;
 using com.zentevik.velvatix.eap.EAPCommon;
 using Xunit;
@@ -66,6 +67,19 @@ namespace com.zentevik.velvatix.eap.tests
             clock.DispHourFormat = "12hour";
             Assert.Equal("10:00 PM - 02:00 AM", pieces[1].ToString());
             Assert.Equal(2, clock.SelectSlot("0130"));
+        }
+
+        [Fact]
+        public void SlotDialogTimeFieldsResetOutOfRangeAndToggleAmPm()
+        {
+            ClockCtrlMth2 dialog = new ClockCtrlMth2("12hour");
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            TimeControl minute = (TimeControl)typeof(ClockCtrlMth2).GetField("tcStartMin", flags).GetValue(dialog);
+            TimeControl amPm = (TimeControl)typeof(ClockCtrlMth2).GetField("tcStartAmPm", flags).GetValue(dialog);
+            minute.TxtBoxText = "75";
+            Assert.Equal("0", minute.TxtBoxText);
+            typeof(TimeControl).GetMethod("UpArrow_Click", flags).Invoke(amPm, null);
+            Assert.Equal("PM", amPm.TxtBoxText);
         }
 
         [Fact]

@@ -323,7 +323,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
             this.tcEndAmPm.Padding = new System.Windows.Forms.Padding(1);
             this.tcEndAmPm.Readonly = false;
             this.tcEndAmPm.Size = new System.Drawing.Size(40, 24);
-            this.tcEndAmPm.SubTime = "ampm";
+            this.tcEndAmPm.SubTime = "AM_PM";
             this.tcEndAmPm.TabIndex = 6;
             this.tcEndAmPm.TimeFormat = null;
             this.tcEndAmPm.TxtBoxText = "AM";
@@ -339,7 +339,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
             this.tcEndHr.Padding = new System.Windows.Forms.Padding(1);
             this.tcEndHr.Readonly = false;
             this.tcEndHr.Size = new System.Drawing.Size(40, 24);
-            this.tcEndHr.SubTime = "hour";
+            this.tcEndHr.SubTime = "Hour";
             this.tcEndHr.TabIndex = 4;
             this.tcEndHr.TimeFormat = null;
             this.tcEndHr.TxtBoxText = "";
@@ -355,7 +355,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
             this.tcEndMin.Padding = new System.Windows.Forms.Padding(1);
             this.tcEndMin.Readonly = false;
             this.tcEndMin.Size = new System.Drawing.Size(40, 24);
-            this.tcEndMin.SubTime = "min";
+            this.tcEndMin.SubTime = "Minute";
             this.tcEndMin.TabIndex = 5;
             this.tcEndMin.TimeFormat = null;
             this.tcEndMin.TxtBoxText = "00";
@@ -371,7 +371,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
             this.tcStartAmPm.Padding = new System.Windows.Forms.Padding(1);
             this.tcStartAmPm.Readonly = false;
             this.tcStartAmPm.Size = new System.Drawing.Size(40, 24);
-            this.tcStartAmPm.SubTime = "ampm";
+            this.tcStartAmPm.SubTime = "AM_PM";
             this.tcStartAmPm.TabIndex = 3;
             this.tcStartAmPm.TimeFormat = null;
             this.tcStartAmPm.TxtBoxText = "AM";
@@ -387,7 +387,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
             this.tcStartMin.Padding = new System.Windows.Forms.Padding(1);
             this.tcStartMin.Readonly = false;
             this.tcStartMin.Size = new System.Drawing.Size(40, 24);
-            this.tcStartMin.SubTime = "min";
+            this.tcStartMin.SubTime = "Minute";
             this.tcStartMin.TabIndex = 2;
             this.tcStartMin.TimeFormat = null;
             this.tcStartMin.TxtBoxText = "00";
@@ -403,7 +403,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
             this.tcStartHr.Padding = new System.Windows.Forms.Padding(1);
             this.tcStartHr.Readonly = false;
             this.tcStartHr.Size = new System.Drawing.Size(40, 24);
-            this.tcStartHr.SubTime = "hour";
+            this.tcStartHr.SubTime = "Hour";
             this.tcStartHr.TabIndex = 1;
             this.tcStartHr.TimeFormat = null;
             this.tcStartHr.TxtBoxText = "";

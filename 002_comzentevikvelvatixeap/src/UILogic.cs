@@ -444,7 +444,6 @@ namespace com.zentevik.velvatix.eap
                             eapTag.TagID = tagID;
                     }
                 }
-                eapTag.TagID = -1;
             }
             catch (Exception exp)
             {

@@ -477,9 +477,9 @@ namespace com.zentevik.velvatix.eap.export
             try
             {
                 fileInfo = new FileInfo(_scheduleFile);
-                // Only the drive letter is used to query free space, so the destination must start
-                // with a drive letter.
-                driveInfo = new DriveInfo(_destDrive.Substring(0, 1));
+                // Free space is read from the drive the destination lies on: its root on Windows,
+                // the mounted file system on Mono.
+                driveInfo = new DriveInfo(_destDrive);
 
                 totalSize = fileInfo.Length;
 
