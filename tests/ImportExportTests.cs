@@ -36,7 +36,7 @@ namespace com.zentevik.velvatix.eap.tests
             return import;
         }
 
-        static string NewFolder(string name)
+        internal static string NewFolder(string name)
         {
             string folder = Path.Combine(TestData.NewFolder(), name);
             Directory.CreateDirectory(folder);
@@ -46,7 +46,7 @@ namespace com.zentevik.velvatix.eap.tests
         /// <summary>
         /// A width x height JPEG; with an orientation, an EXIF segment that carries it.
         /// </summary>
-        static string Jpeg(string folder, string name, int width, int height, Color color, int orientation)
+        internal static string Jpeg(string folder, string name, int width, int height, Color color, int orientation)
         {
             byte[] jpeg;
             using (Bitmap bitmap = new Bitmap(width, height))

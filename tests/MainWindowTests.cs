@@ -1,10 +1,14 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using com.zentevik.velvatix.eap.control.ui;
+using com.zentevik.velvatix.eap.import;
 using com.zentevik.velvatix.eap.media;
 using Xunit;
 
@@ -91,6 +95,23 @@ namespace com.zentevik.velvatix.eap.tests
                 picture.Selected = Array.IndexOf(positions, picture.Media.Position) >= 0;
         }
 
+        /// <summary>
+        /// A tag pane holding one 320x180 JPEG of a colour of its own, so no earlier import holds
+        /// it, imported as the window imports.
+        /// </summary>
+        ThumbnailPane PicturePane()
+        {
+            string folder = ImportExportTests.NewFolder("pictures" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            ((Import)Call("NewImport")).SelectImportMethod(new[] { ImportExportTests.Jpeg(folder, "p.jpg", 320, 180, Color.FromArgb(255, Color.FromArgb(Guid.NewGuid().GetHashCode())), 0) });
+            Call("ReloadContent");
+            return Field<FlowLayoutPanel>("pnlContent").Controls.Cast<ThumbnailPane>().First(p => p.PanelEAPTag.TagName == Path.GetFileName(folder));
+        }
+
+        static T Private<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
         void FillSlotA()
         {
             TagPane.SelectAllPictures(true);
@@ -169,6 +190,58 @@ namespace com.zentevik.velvatix.eap.tests
             Call("schedulePane_OnRespositioning", SlotPane, EventArgs.Empty);
             Call("schedulePane_OnPictureDropped", SlotPane, new DragDropEventArgs(1));
             Assert.Equal(new[] { media[0], media[2], media[1] }, SlotMediaIDs(slotA));
+        }
+
+        [Fact]
+        public void RotateStoresThePictureTurnedUnderANewName()
+        {
+            ThumbnailPane pane = PicturePane();
+            EAPMedia before = pane.MediaList[1];
+            pane.SelectAllPictures(true);
+            Menu("mnuRotate");
+            EAPMedia after = logic.FetchAllMediaByTagID(pane.PanelEAPTag.TagID)[0];
+            Assert.NotEqual(before.ObscuredFilePath, after.ObscuredFilePath);
+            using (Image stored = Image.FromFile(after.ObscuredFilePath))
+                Assert.Equal(new Size(720, 1280), stored.Size);
+        }
+
+        [Fact]
+        public void FilmstripPreviewsTheDoubleClickedPictureAndThumbnailsComeBack()
+        {
+            Picture picture = (Picture)PicturePane().MediaPictureList[0];
+            Private<RadioButton>(SlotPane, "btnFilmstrip").PerformClick();
+            Call("tagPane_OnThumbnailMouseDoubleClick", picture, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+            for (int i = 0; i < 100 && SlotPane.LrgViewImage == null; i++)
+                Thread.Sleep(50);
+            FilmstripPane filmstrip = Private<FilmstripPane>(SlotPane, "filmstripPane");
+            Assert.True(filmstrip.Visible);
+            Assert.Equal(picture.Media.ObscuredFilePath, SlotPane.LrgViewImage);
+            Assert.NotNull(Private<PictureBox>(filmstrip, "filmStrpLrgPicBox").BackgroundImage);
+
+            Private<RadioButton>(SlotPane, "btnThumbnail").PerformClick();
+            Assert.False(filmstrip.Visible);
+            Assert.True(Private<ThumbnailPane>(SlotPane, "thumbnailPane").Visible);
+        }
+
+        [Fact]
+        public void AboutBoxShowsTheVersion()
+        {
+            string shown = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                    if (open is AboutEAP)
+                    {
+                        shown = Private<RichTextBox>(open, "rTxtVersion").Text;
+                        timer.Stop();
+                        open.Close();
+                        return;
+                    }
+            };
+            timer.Start();
+            Menu("mnuAbout");
+            Assert.EndsWith("    " + typeof(EAPMainForm).Assembly.GetCustomAttribute<AssemblyFileVersionAttribute>().Version, shown);
         }
 
         [Fact]
