@@ -62,7 +62,7 @@ namespace com.zentevik.velvatix.eap.tests
 
         T Field<T>(string name)
         {
-            return (T)typeof(EAPMainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            return Private<T>(form, name);
         }
 
         ThumbnailPane TagPane
