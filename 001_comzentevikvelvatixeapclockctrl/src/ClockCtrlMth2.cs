@@ -375,8 +375,11 @@ namespace com.zentevik.velvatix.eap.clockctrl
                     }
 
                     // The interval is half-open: a target equal to a slot's end does not match it.
-                    // The cast below unboxes the key, so table keys must be boxed ints.
-                    if (tmTarget >= tmTemp && tmTarget < tmTemp1)
+                    // A target after midnight is also tried on the next day, where a slot running
+                    // past midnight ends. The cast below unboxes the key, so table keys must be
+                    // boxed ints.
+                    if ((tmTarget >= tmTemp && tmTarget < tmTemp1) ||
+                        (tmTarget.AddDays(1) >= tmTemp && tmTarget.AddDays(1) < tmTemp1))
                     {
                         //ScheduleID/SlotID found
                         EditMode = (int)slot.Key;
@@ -592,7 +595,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
             sStart = getStartTime();
             sEnd = getEndTime();
             // Both values are "HH:mm" text from getStartTime and getEndTime, so equal text means
-            // equal minutes.
+            // equal minutes. Unreadable fields give "", which the slot checks refuse.
             if (sStart == sEnd)
             {
                 MessageBox.Show(this, this.START_END_SAME, this.ADD_SLOT, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -670,7 +673,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
 
         /// <summary>
         /// Returns the start as 24-hour "HH:mm"; for example, "9", "05", "PM" gives "21:05". An
-        /// empty hour is written back as "00" before parsing.
+        /// empty hour is written back as "00" before parsing. Fields that cannot be read give "".
         /// </summary>
         private String getStartTime()
         {
@@ -704,9 +707,9 @@ namespace com.zentevik.velvatix.eap.clockctrl
                 Logger.Instance.Log(excl);
             }
 
-            // On a parse failure the current time is returned, so unreadable input is checked as
-            // if it were now.
-            return DateTime.Now.ToString("HH:mm");
+            // On a parse failure no time is returned, so the checks and the add refuse unreadable
+            // input.
+            return "";
         }
 
         private String getEndTime()
@@ -740,7 +743,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
                 Logger.Instance.Log(excl);
             }
 
-            return DateTime.Now.ToString("HH:mm");
+            return "";
         }
 
         private void PerformStartTimeValidation()

@@ -123,12 +123,14 @@ namespace com.zentevik.velvatix.eap.clockctrl
 				}
 				// Double-click reuses this value, so it starts as a valid HHMM time.
 				LastClickedSlotTime = "0000";			
+				// The language comes first: the 12-hour labels read it.
+				SetUILanguage();
 				// The sample table is empty, so no piece is built and no SlotClicked event is
 				// raised here.
 				InitSlotData(populateSampleData());
-				drawPlotPoints(pnlCentre.CreateGraphics(), DispHourFormat);
+				using (Graphics g = pnlCentre.CreateGraphics())
+					drawPlotPoints(g, DispHourFormat);
 				refreshSlotClock();
-				SetUILanguage();
 			}
 			catch(Exception err)
 			{
@@ -155,6 +157,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
 			// refilled.
 			g.Clear(pnlCentre.BackColor);					
 			g.FillPie(gBrush, rect, 0, 360);
+			gBrush.Dispose();
 			drawPlotPoints(g, DispHourFormat);			
 		}			
 
@@ -243,6 +246,9 @@ namespace com.zentevik.velvatix.eap.clockctrl
 			}
 			// The outline is drawn last so it sits on top of the filled pieces.
 			g.DrawEllipse(mintPen1, gRect);
+			gBrush.Dispose();
+			mintPen1.Dispose();
+			g.Dispose();
 		}
 		#endregion
 		#region Time Slot Selection methods
@@ -462,7 +468,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
 		///Initalizes the slot data with a given hashtable
 		///The key should be the id while the value should be the raw data/range (24hour unformatted)
 		///<param name="data">Raw data in the hashtable format</param>
-		///<returns>true ok; false problems</returns>
+		///<returns>true ok; false for a null table or a slot that overlaps another, which is left out</returns>
 		///<throws>System.Exception</throws>
 		public bool InitSlotData(Hashtable data)
 		{
@@ -476,6 +482,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
 			
 			string sTime = "";
 			SlotPiece firstSlot = null;
+			bool allInserted = true;
 			try
 			{
 				foreach(DictionaryEntry de in _slotList)
@@ -489,7 +496,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
 						SlotFunctions.getInstance().getSlotTimeRange(sTime, DispHourFormat),
 						sTime
 						);
-					_oSlotClock.insertPiece(sp);
+					if (!_oSlotClock.insertPiece(sp)) allInserted = false;
 					// Hashtable enumeration order is unspecified, so this is whichever entry comes
 					// out first, not the earliest slot.
 					if (firstSlot == null) firstSlot = sp;
@@ -508,7 +515,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
 				// data. The caller receives a plain Exception wrapping the cause.
 				throw new Exception("Invalid 24h time slot!", err);
 			}
-			return true;
+			return allInserted;
 		}
 
 		///Prepares the hascode; contains the default value for the snapshot of the clock
@@ -556,6 +563,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
 				tmPrevMouseMove = DateTime.Now;
 				iLastX = e.X;
 				iLastY = e.Y;
+				tipTimer.Enabled = true;
 			}
 			catch(Exception err)
 			{
@@ -1155,11 +1163,18 @@ namespace com.zentevik.velvatix.eap.clockctrl
 				
 				int otherStartTime = int.Parse(other.StartTime);
 				int otherEndTime = int.Parse(other.EndTime);
-				
-				if (thisStartTime <= otherStartTime && otherStartTime < thisEndTime) return true;
-				if (thisStartTime < otherEndTime && otherEndTime < thisEndTime) return true;
-				if (otherStartTime <= thisStartTime && thisStartTime < otherEndTime) return true;
-				if (otherStartTime < thisEndTime && thisEndTime <= otherEndTime) return true;
+				// A piece that ends before it starts runs past midnight, so its end moves to the
+				// next day (2200 to 0200 becomes 2200 to 2600). The other piece is then also
+				// compared a day earlier and a day later.
+				if (thisEndTime < thisStartTime) thisEndTime += 2400;
+				if (otherEndTime < otherStartTime) otherEndTime += 2400;
+				for (int day = -2400; day <= 2400; day += 2400)
+				{
+					if (thisStartTime <= otherStartTime + day && otherStartTime + day < thisEndTime) return true;
+					if (thisStartTime < otherEndTime + day && otherEndTime + day < thisEndTime) return true;
+					if (otherStartTime + day <= thisStartTime && thisStartTime < otherEndTime + day) return true;
+					if (otherStartTime + day < thisEndTime && thisEndTime <= otherEndTime + day) return true;
+				}
 				return false;
 			}			
 			

@@ -266,10 +266,10 @@ namespace com.zentevik.velvatix.eap.clockctrl
                             txtBoxTime.Text = val.ToString();
                         }
                     }
-                    // Up and down both toggle AM and PM. The comparison is case-sensitive.
+                    // Up and down both toggle AM and PM, whatever the case of the typed text.
                     if (subTime == TimeCtrlSubTime.AM_PM.ToString())
                     {
-                        curHour = txtBoxTime.Text;
+                        curHour = txtBoxTime.Text.ToUpper();
 
                         if (curHour == TimeCtrlSubTime.AM.ToString())
                         {
@@ -308,8 +308,9 @@ namespace com.zentevik.velvatix.eap.clockctrl
                             {
                                 curVal = Convert.ToInt32(txtBoxTime.Text);
 
-                                // Going down, 01 wraps to 12 on the 12-hour clock.
-                                if (curVal == 1)
+                                // Going down, 01 wraps to 12 on the 12-hour clock, and so
+                                // does a cleared field's 0.
+                                if (curVal <= 1)
                                 {
                                     val = 12;
                                 }
@@ -344,7 +345,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
                     }
                     if (subTime == TimeCtrlSubTime.AM_PM.ToString())
                     {
-                        curHour = txtBoxTime.Text;
+                        curHour = txtBoxTime.Text.ToUpper();
 
                         if (curHour == TimeCtrlSubTime.AM.ToString())
                         {
@@ -711,7 +712,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
                 }
                 if (subTime == TimeCtrlSubTime.AM_PM.ToString())
                 {
-                    curHour = txtBoxTime.Text;
+                    curHour = txtBoxTime.Text.ToUpper();
 
                     if (curHour == TimeCtrlSubTime.AM.ToString())
                     {
@@ -758,7 +759,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
                         {
                             curVal = Convert.ToInt32(txtBoxTime.Text);
 
-                            if (curVal == 1)
+                            if (curVal <= 1)
                             {
                                 val = 12;
                             }
@@ -792,7 +793,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
                 }
                 if (subTime == TimeCtrlSubTime.AM_PM.ToString())
                 {
-                    curHour = txtBoxTime.Text;
+                    curHour = txtBoxTime.Text.ToUpper();
 
                     if (curHour == TimeCtrlSubTime.AM.ToString())
                     {
