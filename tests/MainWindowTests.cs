@@ -130,6 +130,12 @@ namespace com.zentevik.velvatix.eap.tests
             Assert.Equal(new[] { "file2", "file6", "file10" }, new[] { TagPane.MediaList[1].OriginalFileName, TagPane.MediaList[2].OriginalFileName, TagPane.MediaList[3].OriginalFileName });
             Assert.Contains(schedule, Field<ListBox>("lstSchedules").Items.Cast<string>());
             Assert.Equal(schedule, Field<string>("_scheduleName"));
+
+            int otherTag = -1;
+            logic.AddTag("clips" + Guid.NewGuid().ToString("N").Substring(0, 8), "FOLDER", ref otherTag);
+            foreach (string name in new[] { "clip1009", "clip205" })
+                logic.AddMedia(otherTag, EAPMediaType.VIDEO, name, "/videos/" + otherTag + name + ".mpg");
+            Assert.Equal(new[] { "clip205", "clip1009" }, logic.FetchAllMediaByTagID(otherTag).Select(m => m.OriginalFileName));
         }
 
         [Fact]
@@ -144,6 +150,14 @@ namespace com.zentevik.velvatix.eap.tests
         public void CutPasteIntoAnotherSlotAndUndoPutsItBack()
         {
             FillSlotA();
+            SelectInSlot(1, 2);
+            Menu("mnuCut");
+            // A click on the clock outside every slot selects no slot: the paste keeps the media.
+            Call("SelectSlot", 0);
+            Menu("mnuPaste");
+            Assert.Equal(new[] { media[2], media[1], media[0] }, SlotMediaIDs(slotA));
+
+            Call("SelectSlot", slotA);
             SelectInSlot(1, 2);
             Menu("mnuCut");
             Call("SelectSlot", slotB);
@@ -164,8 +178,10 @@ namespace com.zentevik.velvatix.eap.tests
             Menu("mnuDelete");
             Assert.Equal(new[] { media[2], media[0] }, SlotMediaIDs(slotA));
             Assert.Equal(2, SlotPane.MediaList.Count);
+            Call("SelectSlot", slotB);
             Menu("mnuUndo");
             Assert.Equal(new[] { media[2], media[1], media[0] }, SlotMediaIDs(slotA));
+            Assert.Empty(SlotMediaIDs(slotB));
         }
 
         [Fact]
@@ -245,7 +261,7 @@ namespace com.zentevik.velvatix.eap.tests
         }
 
         [Fact]
-        public void GetTagAddsAnUnusedName()
+        public void GetTagAddsAnUnusedNameAndAppendsToAChosenTag()
         {
             string name = "new" + Guid.NewGuid().ToString("N").Substring(0, 8), finalName = "";
             int newTagID = 0;
@@ -253,6 +269,28 @@ namespace com.zentevik.velvatix.eap.tests
             Assert.Equal(name, finalName);
             Assert.Equal(newTagID, logic.CheckTagDuplication(name));
             Assert.Equal(EAPTagType.PPT, logic.FetchAllTags().Find(t => t.TagID == newTagID).TagType);
+
+            // The name again: "No, create new" in the append dialog, then Append in the new-tag
+            // dialog, on the tag it offers.
+            List<Form> dialogs = new List<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                    if ((open is AppendTagDialog || open is EnterTagNameDialog) && open.Visible && !dialogs.Contains(open))
+                    {
+                        dialogs.Add(open);
+                        open.GetType().GetMethod(open is AppendTagDialog ? (dialogs.Count > 2 ? "btnYes_Click" : "btnNo_Click") : "btnAppend_Click",
+                            BindingFlags.NonPublic | BindingFlags.Instance).Invoke(open, new object[] { open, EventArgs.Empty });
+                        return;
+                    }
+            };
+            timer.Start();
+            int appendedTagID = 0;
+            Assert.True(logic.GetTag(name, EAPTagType.FOLDER, ref appendedTagID, ref finalName));
+            timer.Stop();
+            Assert.Equal(2, dialogs.Count);
+            Assert.Equal(newTagID, appendedTagID);
         }
     }
 }

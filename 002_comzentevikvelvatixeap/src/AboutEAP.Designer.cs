@@ -48,6 +48,7 @@ namespace com.zentevik.velvatix.eap
             this.pnlDevCredits.TabIndex = 1;
             this.pnlDevCredits.Text = "Credits:\n\nDeveloper 1: Ash Sample\nDeveloper 2: Quill Demo\nDeveloper 3: Fern Example";
             this.pnlDevCredits.Visible = false;
+            this.pnlDevCredits.Paint += new System.Windows.Forms.PaintEventHandler(this.AboutEAP_OnPaint);
             // 
             // btnOk
             // 

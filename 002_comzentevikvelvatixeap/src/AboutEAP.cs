@@ -96,6 +96,7 @@ namespace com.zentevik.velvatix.eap
             g.Clear(this.BackColor);
             g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
             g.DrawString(sDevNames, fontCredit, Brushes.DimGray, new Point(0,0));
+            g.Dispose();
         }
         #endregion
 
@@ -134,6 +135,7 @@ namespace com.zentevik.velvatix.eap
             // The list moves one pixel per tick. At the 70 ms interval it rises about 14 px a
             // second, so a cycle from 45 down to -305 takes about 25 seconds.
             ptY--;
+            g.Dispose();
         }
 
         private void AboutEAP_DoubleClick(object sender, EventArgs e)
@@ -152,8 +154,8 @@ namespace com.zentevik.velvatix.eap
 
         private void AboutEAP_OnPaint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            // This restores the text drawn by DrawDevNames when the form repaints, once the
-            // credits have been shown.
+            // This restores the text drawn by DrawDevNames when the form or the credits panel
+            // repaints, once the credits have been shown.
             if (pnlDevCredits.Visible)
                 DrawDevNames();
         }

@@ -254,13 +254,14 @@ namespace com.zentevik.velvatix.eap
 
                     // Values come back in ascending position order, so lower positions are
                     // reinserted first. Each later position then counts against a slot that
-                    // already holds the earlier ones.
+                    // already holds the earlier ones. They go back to the slot they were deleted
+                    // from, whichever slot is selected now.
                     foreach (EAPMedia media in slotMedia.Values)
                     {
                         // step 1. Create space
-                        this.objUILogic.IncreaseSlotMediaPos(curCommand.SlotID, media.Position);
+                        this.objUILogic.IncreaseSlotMediaPos(prevCommand.SlotID, media.Position);
                         // Step 2. Add media in the space
-                        this.objUILogic.AddSlotMedia(curCommand.SlotID, media.MediaID, media.Position);
+                        this.objUILogic.AddSlotMedia(prevCommand.SlotID, media.MediaID, media.Position);
                     }
 
                     this.DisplaySlotMedia(curCommand.SlotID);
@@ -289,10 +290,14 @@ namespace com.zentevik.velvatix.eap
                     if (prevPrevCommand.EAPCmd == EAPCOMMANDS.EAP_CUT)
                     {
                         // Handles CTRL + X
-                        // Add the images to source slot at their previous position
-                        for (int i = 0; i < sortedMedia.Count; i++)
+                        // Add the images to source slot at their previous position, lowest first,
+                        // so each insert counts against a slot that holds the earlier ones.
+                        SortedList<int, EAPMedia> byOldPosition = new SortedList<int, EAPMedia>();
+                        foreach (EAPMedia media in sortedMedia)
+                            byOldPosition.Add(media.OldPosition, media);
+                        for (int i = 0; i < byOldPosition.Count; i++)
                         {
-                            EAPMedia media = (EAPMedia)sortedMedia[i];
+                            EAPMedia media = byOldPosition.Values[i];
                             // A cut is undone by putting each item back in the source slot at the
                             // position it had before the paste. AddThumbnailsToSlot stored that
                             // position in OldPosition.
@@ -354,7 +359,8 @@ namespace com.zentevik.velvatix.eap
             if (prevCommand.CmdSource == AreaType.SLOT)
             {
                 // Cutting and pasting into the same slot does nothing. Otherwise the media are
-                // added to the target first and then deleted from the source slot.
+                // added to the target first, and those added are then deleted from the source
+                // slot.
                 if (prevCommand.SlotID != curCommand.SlotID)
                 {
                     // Get the selected media info from the previous command.
@@ -370,9 +376,10 @@ namespace com.zentevik.velvatix.eap
                         curCommand.ActionData = mediaList1;
                         // and Refresh the Slot Images
                         this.DisplaySlotMedia(curCommand.SlotID);
+                        //Delete the Selected Images from Selected Slot, as many as were added.
+                        mediaList2.RemoveRange(mediaList1.Count, mediaList2.Count - mediaList1.Count);
+                        DeleteThumbnailsFromSlot(prevCommand.SlotID, mediaList2);
                     }
-                    //Delete the Selected Images from Selected Slot.
-                    DeleteThumbnailsFromSlot(prevCommand.SlotID, mediaList2);
 
                     }
             }
@@ -504,6 +511,12 @@ namespace com.zentevik.velvatix.eap
                     //Selected images to be pasted to media
                     bool result = objUILogic.AddSlotMedia(iSelectedSlotId, pmedia.MediaID, imgPosition);
                     System.Console.WriteLine("result AddSlotMedia() is {0}, at pos {1}", result, imgPosition);
+                    // A failed add stops here, and the list keeps only the media added.
+                    if (!result)
+                    {
+                        al.RemoveRange(i, al.Count - i);
+                        break;
+                    }
                     
                     //Update pls od pmedia return through curCommand
                     pmedia.OldPosition = pmedia.Position;

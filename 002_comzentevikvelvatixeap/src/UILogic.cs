@@ -312,6 +312,7 @@ namespace com.zentevik.velvatix.eap
                     AddTag(tagName, tagType.ToString(), ref tagID);
                     finalTagName = tagName;
                 }
+                mainWindow.Dispose();
                 
                 return true;
             }
@@ -338,6 +339,7 @@ namespace com.zentevik.velvatix.eap
             tagDlg.tagDuplication +=
                 new AppendTagDialog.HandleTagDuplication(CheckTagDuplication);
             tagDlg.ShowDialog(dlgOwner);
+            tagDlg.Dispose();
 
             var dummyTag = tagDlg.SelectedTag;
             return dummyTag;
@@ -382,6 +384,7 @@ namespace com.zentevik.velvatix.eap
                     var newTagDialog = new EnterTagNameDialog(suggestedTagName, tagList);
                     newTagDialog.tagDuplication += new EnterTagNameDialog.HandleTagDuplication(CheckTagDuplication);
                     newTagDialog.ShowDialog(dlgOwner);
+                    newTagDialog.Dispose();
 
                     //check if the "newTagName" name is selected or
                     //the "toAppendTagName" has been selected
@@ -417,6 +420,7 @@ namespace com.zentevik.velvatix.eap
                     var newTagDialog = new EnterTagNameDialog(eapTag.TagName, tagList);
                     newTagDialog.tagDuplication += new EnterTagNameDialog.HandleTagDuplication(CheckTagDuplication);
                     newTagDialog.ShowDialog(dlgOwner);
+                    newTagDialog.Dispose();
 
                     //check if the "newTagName" name is selected or
                     //the "toAppendTagName" has been selected
@@ -448,9 +452,10 @@ namespace com.zentevik.velvatix.eap
             catch (Exception exp)
             {
                 Logger.Instance.Log(exp);
+                // GetTag then returns false instead of asking again.
+                throw;
             }
 
-            // After an exception the tag is returned as it was when the exception was raised.
             return eapTag;
         }
 
@@ -669,7 +674,7 @@ namespace com.zentevik.velvatix.eap
                 // Names equal apart from case compare as 0 without scanning.
                 if (aa == ab)
                     return 0;
-                // The scan stops when either name runs out, and the comparison then returns 0.
+                // The scan stops when either name runs out; the name with more left sorts later.
                 while (ia < aa.Length && ib < ab.Length)
                 {
                     nza = 0; nzb = 0;
@@ -715,7 +720,7 @@ namespace com.zentevik.velvatix.eap
                     ++ia;
                     ++ib;
                 }
-                return 0;
+                return (aa.Length - ia) - (ab.Length - ib);
             }
 
             private Boolean isWhitespaceChar(char a)
@@ -800,7 +805,7 @@ namespace com.zentevik.velvatix.eap
                         if (bias == 0)
                             bias = +1;
                     }
-                    else if (ca == '0' && cb == '0')
+                    else if (ca == '\0' && cb == '\0')
                         return bias;
                 }
             }
