@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using com.zentevik.velvatix.eap.db.io;
 using com.zentevik.velvatix.eap.EAPCommon;
 using com.zentevik.velvatix.eap.media;
@@ -49,6 +51,25 @@ namespace com.zentevik.velvatix.eap.tests
             foreach (DictionaryEntry entry in slotMedia)
                 ids[(int)entry.Key - 1] = (int)entry.Value;
             return ids;
+        }
+
+        [Fact]
+        public void AMissingDatabaseIsLookedForAgain()
+        {
+            FieldInfo shared = typeof(EmbedDBIO).GetField("inst", BindingFlags.NonPublic | BindingFlags.Static);
+            shared.SetValue(null, null);
+            try
+            {
+                Environment.CurrentDirectory = TestData.NewFolder();
+                Assert.Throws<FileNotFoundException>(() => EmbedDBIO.getInstance());
+                Environment.CurrentDirectory = TestData.Folder;
+                List<EAPTag> tags = new List<EAPTag>();
+                Assert.True(EmbedDBIO.getInstance().FetchAllTags(ref tags));
+            }
+            finally
+            {
+                shared.SetValue(null, db);
+            }
         }
 
         [Fact]

@@ -46,6 +46,8 @@ namespace com.zentevik.velvatix.eap.db.io
                 Logger.Instance.Log("Opening DB: " + dataPath);
                 if (!File.Exists(dataPath))
                 {
+                    // Reset like a failed open below, so the next call looks for the file again.
+                    inst = null;
                     throw new System.IO.FileNotFoundException("DB File Not Found: " + dataPath);
                 }
 
@@ -166,10 +168,10 @@ namespace com.zentevik.velvatix.eap.db.io
 
             try
             {
-                FbDataReader dr = FireBirdHelper.ExecuteReader(
+                using (FbDataReader dr = FireBirdHelper.ExecuteReader(
                                                     conn,
                                                     System.Data.CommandType.Text,
-                                                    SQL_FetchAllTags);
+                                                    SQL_FetchAllTags))
                 while (dr.Read())
                 {
                     EAPTag tag;
@@ -213,10 +215,10 @@ namespace com.zentevik.velvatix.eap.db.io
 
             try
             {
-                FbDataReader dr = FireBirdHelper.ExecuteReader(
+                using (FbDataReader dr = FireBirdHelper.ExecuteReader(
                                                     conn,
                                                     System.Data.CommandType.Text,
-                                                    SQL_FetchAllMedia);
+                                                    SQL_FetchAllMedia))
                 while (dr.Read())
                 {
                     EAPMedia eapMedia;
@@ -371,11 +373,10 @@ namespace com.zentevik.velvatix.eap.db.io
                     SQL_TEMP = SQL_TEMP.Replace("@mediaIDs", sMediaIDs);
                     SQL_TEMP = SQL_TEMP.Replace("@SlotID", slotID.ToString());
 
-                                    FbDataReader dr = FireBirdHelper.ExecuteReader(
+                                    using (FbDataReader dr = FireBirdHelper.ExecuteReader(
                     conn,
                     System.Data.CommandType.Text,
-                    SQL_TEMP);
-
+                    SQL_TEMP))
                     while (dr.Read())
                     {
                         EAPTagType eapTagType;
