@@ -203,6 +203,13 @@ namespace com.zentevik.velvatix.eap.tests
             files = generator.Generate(schedule, out playlist);
             Assert.True(transfer.copyToDrive(drive, (string[])files.ToArray(typeof(string)), playlist));
             Assert.Equal(new[] { "movie.mpg" }, Array.ConvertAll(Directory.GetFiles(Path.Combine(drive, "snpcontents")), Path.GetFileName));
+
+            // The video as an earlier transfer stored it, in capitals, is still needed; an image
+            // gone from its folder is skipped.
+            File.Move(Path.Combine(drive, "snpcontents", "movie.mpg"), Path.Combine(drive, "snpcontents", "Movie.mpg"));
+            files.Add(Path.Combine(folder, "gone.jpg"));
+            Assert.True(transfer.copyToDrive(drive, (string[])files.ToArray(typeof(string)), playlist));
+            Assert.True(File.Exists(Path.Combine(drive, "snpcontents", "Movie.mpg")));
         }
     }
 }

@@ -129,19 +129,20 @@ namespace com.zentevik.velvatix.eap.export
             try
             {
                 isAlreadyTransferring = IsTransferring;
+                this.TransferToDrive = pTransferToDrive;
+                this.FilesToTransfer = pToCopyMedia;
+                this.GeneratedScheduleFile = pGenScheduleFile;
                 if(isAlreadyTransferring == true) 
                 {
+                    // The old transfer stops and reverts; this one starts once it has completed.
                     this.CancelTransfer();
+                    _deferTransfer = true;
+                    return;
                 }
                 // The stop flag is cleared before starting, so a cancel request left over from an
                 // earlier transfer does not end this one immediately.
                 _toStop = false;
-                this.TransferToDrive = pTransferToDrive;
-                this.FilesToTransfer = pToCopyMedia;
-                this.GeneratedScheduleFile = pGenScheduleFile;
-
-                // There is nothing to do !
-                if(IsTransferring == true) return;
+                _isDiskFull = false;
 
                 // BeginInvoke, used for progress and completion, needs a window handle. Without
                 // one, the request is stored and restarted from OnHandleCreated.
@@ -205,6 +206,13 @@ namespace com.zentevik.velvatix.eap.export
         {
             try
             {
+                // A transfer requested while the last one was running starts now.
+                if(_deferTransfer && this.IsHandleCreated)
+                {
+                    _deferTransfer = false;
+                    this.BeginTransfer(_transferToDrive, _filesToTransfer, _generatedScheduleFile);
+                    return;
+                }
                 // If anyone registered with interest in this event, call them and tell them download completed
                 if(this.TransferCompleted != null)
                 {
@@ -246,8 +254,15 @@ namespace com.zentevik.velvatix.eap.export
             {
                 this._bTransferring = false;
                 // Completion is raised through BeginInvoke, so TransferCompleted handlers run on
-                // the UI thread.
-                BeginInvoke(this.onActionCompleteEvtHandler, new object[]{this, EventArgs.Empty});
+                // the UI thread. Once the handle is gone there is nobody to tell.
+                try
+                {
+                    BeginInvoke(this.onActionCompleteEvtHandler, new object[]{this, EventArgs.Empty});
+                }
+                catch(InvalidOperationException ex)
+                {
+                    Logger.Instance.Log(ex);
+                }
             }
         }
 
@@ -435,7 +450,9 @@ namespace com.zentevik.velvatix.eap.export
                         // on the drive. Without this, an uppercase source name would cause the
                         // stored lowercase copy to be deleted.
                         fname = ChkFileNameForVDO(fname);
-                        if(fname.CompareTo(existFile)==0)
+                        // A video stored in upper case by an earlier transfer is the same file on
+                        // the player's drive, so it is kept.
+                        if(fname.CompareTo(ChkFileNameForVDO(existFile))==0)
                         {
                             existenceChkResult = true;
                             break;
@@ -473,6 +490,7 @@ namespace com.zentevik.velvatix.eap.export
 
             _filesTransferred = new ArrayList();
             ArrayList fileSizes = new ArrayList();
+            Hashtable replacements = new Hashtable();
 
             try
             {
@@ -514,13 +532,21 @@ namespace com.zentevik.velvatix.eap.export
                                 return false;
                             }
                             else
+                            {
                                 actualFile = newFilePath;
+                                // The copy below takes the replacement without asking again.
+                                replacements[filePath] = newFilePath;
+                            }
                         }
                     }
 
+                    // A missing image is skipped by the copy below, so it adds nothing here.
                     fileInfo = new FileInfo(actualFile);
-                    totalSize += fileInfo.Length;
-                    fileSizes.Add(fileInfo.Length);
+                    if(fileInfo.Exists)
+                    {
+                        totalSize += fileInfo.Length;
+                        fileSizes.Add(fileInfo.Length);
+                    }
                 }
 
                 // totalSize counts the schedule file plus every file still to be copied, including
@@ -551,6 +577,8 @@ namespace com.zentevik.velvatix.eap.export
                 for(i=0;i<_orphanFilesToTransfer.Count && !_toStop;i++)
                 {
                     actualFile = (string)_orphanFilesToTransfer[i];
+                    if(replacements.Contains(actualFile))
+                        actualFile = (string)replacements[actualFile];
                     shortFilename = System.Text.RegularExpressions.Regex.Replace(actualFile, @"^.+[\\/](.+)$", "$1", 
                         System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
@@ -658,9 +686,9 @@ namespace com.zentevik.velvatix.eap.export
                 OpenFileDialog openFileDialog = new OpenFileDialog();
 
                 openFileDialog.Multiselect = false;
-                // The old full path is given as the starting folder, and the dialog is prefilled
-                // with the expected file name.
-                openFileDialog.InitialDirectory = oldFilePath;
+                // The old file's folder is the starting folder, and the dialog is prefilled with
+                // the expected file name.
+                openFileDialog.InitialDirectory = Path.GetDirectoryName(oldFilePath);
                 openFileDialog.AddExtension = true;
                 openFileDialog.Filter = "Media files | *.mpg;*.mpeg;*.mpeg2;*.mpg2";
 
@@ -682,6 +710,7 @@ namespace com.zentevik.velvatix.eap.export
                         }
                         // Allow cancel
                         this.CancelTransfer();
+                        openFileDialog.Dispose();
                         return "-1";
                     }
 
