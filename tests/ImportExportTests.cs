@@ -122,6 +122,15 @@ namespace com.zentevik.velvatix.eap.tests
             Assert.Equal(video, media[0].ObscuredFilePath);
 
             Assert.Equal(new[] { video }, NewImport().SelectImportMethod(new[] { video }).ToArray());
+
+            // Videos of two folders in one import: each under its own folder's tag.
+            string one = NewFolder("videos" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            string other = NewFolder("videos" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            string first = Path.Combine(one, "First.mpg"), second = Path.Combine(other, "Second.mpg");
+            File.WriteAllBytes(first, new byte[] { 0, 0, 1, 0xBA, 4 });
+            File.WriteAllBytes(second, new byte[] { 0, 0, 1, 0xBA, 5 });
+            Assert.Empty(NewImport().SelectImportMethod(new[] { first, second }));
+            Assert.Equal(new[] { "Second.mpg" }, TagMedia(Path.GetFileName(other), out tag).ConvertAll(m => m.OriginalFileName).ToArray());
         }
 
         [Fact]
@@ -156,6 +165,10 @@ namespace com.zentevik.velvatix.eap.tests
             lock (progress) Assert.Contains("PPT", progress);
 
             Assert.Equal(2, NewImport().SelectImportMethod(new[] { deck }).Count);
+
+            string broken = Path.Combine(folder, "broken.ppt");
+            File.WriteAllBytes(broken, new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 });
+            Assert.Equal(new[] { broken }, NewImport().SelectImportMethod(new[] { broken }).ToArray());
         }
 
         [Fact]

@@ -456,10 +456,11 @@ namespace com.zentevik.velvatix.eap.import
         {
             // The image is encoded into memory first, then written in a single call.
             // FileMode.Create overwrites any existing file at path.
+            // The file is created only once the encoding has worked, so a failed one leaves none.
             MemoryStream memStream = new MemoryStream();
+            img.Save(memStream, this.EAPImageCodecInfo, this.EAPEncoderParameters);
             FileStream stream = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
 
-            img.Save(memStream, this.EAPImageCodecInfo, this.EAPEncoderParameters);
             byte[] bytes = memStream.ToArray();
             
             stream.Write(bytes, 0, bytes.Length);

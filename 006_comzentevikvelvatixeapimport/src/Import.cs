@@ -119,19 +119,28 @@ namespace com.zentevik.velvatix.eap.import
             string finalTagName = "";
             FileInfo objFInfo = null;
             DirectoryInfo objDirInfo = null;
+            // The folder whose tag tagId holds; a video from another folder looks up its own.
+            string tagFolder = "";
+            // Only paths that exist are imported, so only they are counted in the total.
+            int iTotalFiles = 0;
+            foreach (string objFilePath in filePaths)
+            {
+                if (objFilePath != "" && File.Exists(objFilePath))
+                    iTotalFiles++;
+            }
             #region For each file
 
             foreach (string objFilePath in filePaths)
             {
-                // Skipped paths are not counted, but the total stays filePaths.Length. With one
-                // missing file out of 4, progress ends at 3 of 4.
+                // Skipped paths are counted neither here nor in the total, so progress ends at the
+                // total.
                 if (objFilePath == "")
                     continue;
                 if (!File.Exists(objFilePath))
                     continue;
                 
                 iFileCount++;
-                OnImportProgress(new ImportProgressEventArgs(objFilePath, iFileCount, filePaths.Length));
+                OnImportProgress(new ImportProgressEventArgs(objFilePath, iFileCount, iTotalFiles));
 
                 objFInfo = new FileInfo(objFilePath);
                 objDirInfo = objFInfo.Directory;
@@ -173,9 +182,10 @@ namespace com.zentevik.velvatix.eap.import
                         // Outside the function it still remains unchanged 
                         isTagAdded = importJpeg.IsTagAdded;
                         // The JPEG importer's tag state is copied here, so a video that follows
-                        // images in this call reuses that tag instead of looking up its own folder
-                        // name.
+                        // images from the same folder reuses that tag instead of looking it up
+                        // again.
                         tagId = importJpeg.TagID;
+                        tagFolder = objDirInfo.FullName;
 
                         Application.DoEvents();
                         continue;
@@ -193,15 +203,16 @@ namespace com.zentevik.velvatix.eap.import
                         Application.DoEvents();
                         continue;
                 }
-                // Once set, a tag is kept for the rest of the call, so later videos from other
-                // folders are registered under the same tag.
-                if (!isTagAdded)
+                // Once set, a tag is kept for later videos from the same folder; a video from
+                // another folder gets the tag of its own.
+                if (!isTagAdded || tagFolder != objDirInfo.FullName)
                 {
-                    getTagFromDB.Invoke(tagName, EAPTagType.FOLDER, ref tagId, ref finalTagName);
-                    isTagAdded = true;
+                    isTagAdded = getTagFromDB.Invoke(tagName, EAPTagType.FOLDER, ref tagId, ref finalTagName);
+                    tagFolder = objDirInfo.FullName;
                 }
-                // A failed registration is reported in the duplicate list.
-                if (!addMediaToDB.Invoke(tagId, EAPMediaType.VIDEO, objFInfo.Name, objFilePath))
+                // A failed registration, or a tag that could not be had, is reported in the
+                // duplicate list.
+                if (!isTagAdded || !addMediaToDB.Invoke(tagId, EAPMediaType.VIDEO, objFInfo.Name, objFilePath))
                 {
                     alDupFileList.Add(objFilePath);
                 }

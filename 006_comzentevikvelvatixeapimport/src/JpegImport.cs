@@ -104,6 +104,7 @@ namespace com.zentevik.velvatix.eap.import
                 if (!addMediaToDB(tagId, EAPMediaType.IMAGE, FileNameOnly, FileNameToSave))
                 {
                     listDuplicates.Add(filePath);
+                    return false;
                 }
                 return true;
             }
@@ -179,6 +180,9 @@ namespace com.zentevik.velvatix.eap.import
             }
             catch (Exception ex)
             {
+                // The loaded picture is released, so its file is not left locked.
+                if (img != null)
+                    img.Dispose();
                 com.zentevik.velvatix.eap.EAPCommon.Logger.Instance.Log(ex);
                 return false;
             }
@@ -259,10 +263,13 @@ namespace com.zentevik.velvatix.eap.import
                         image.RotateFlip(RotateFlipType.RotateNoneFlipNone);
                         break;
                 }
+                // Only one of the two is returned; the other is released.
+                originalImage.Dispose();
                 return image;
             }
             catch
             {
+                image.Dispose();
                 return originalImage;
             }
         }

@@ -51,9 +51,13 @@ namespace com.zentevik.velvatix.eap.import
             Logger.Instance.Info("Start importing PPT : " + filePath);
             try
             {
-                // The result is ignored. If initialization fails, imageList may be empty or partly
-                // filled.
-                this.InitMediaImport(filePath);
+                // A presentation that cannot be opened or rendered is reported in the duplicate
+                // list, as a picture that cannot be read is.
+                if (!this.InitMediaImport(filePath))
+                {
+                    listDuplicates.Add(filePath);
+                    return false;
+                }
 
                 Dictionary<string, string>.KeyCollection keys = this.imageList.Keys;
 
@@ -122,8 +126,8 @@ namespace com.zentevik.velvatix.eap.import
             FileInfo fileInfo = new FileInfo(filePath);
 
             TagName = fileInfo.Name;
-            // Replace removes every occurrence of the extension text, not only the trailing one.
-            TagName = TagName.Replace(fileInfo.Extension, "");
+            // Only the trailing extension is removed.
+            TagName = TagName.Substring(0, TagName.Length - fileInfo.Extension.Length);
 
             this.FileNameOnly = fileInfo.Name;
 
@@ -323,6 +327,9 @@ namespace com.zentevik.velvatix.eap.import
                     importProgPPTEventHandler.BeginInvoke(filePath, pres.Slides.LastSlidePosition + i, pres.Slides.LastSlidePosition * 3, EAPTagType.PPT.ToString(), null, null);
                     // This object represents a Slide and All slide docuement properties.
                     prevSlide = pres.GetSlideByPosition(i);
+                    // The previous temporary file, the written presentation the first time, is no
+                    // longer needed.
+                    File.Delete(temporaryFile);
                     temporaryFile = Path.GetTempFileName();
 
 
@@ -356,17 +363,19 @@ namespace com.zentevik.velvatix.eap.import
                         // Saved without a codec argument. SaveMedia later re-encodes this file as
                         // JPEG and deletes it.
                         slideImage.Save(filePathToOpen);
+                        slideImage.Dispose();
 
                         fileHashName = this.objHash.SelectFileHashMethod(filePathToOpen);
                         try
                         {
                             // A repeated hash makes Add throw. The exception is logged, and that
-                            // slide's temporary file is left in place.
+                            // slide's temporary file is deleted.
                             imageList.Add(fileHashName, filePathToOpen);
                         }
                         catch(Exception ex)
                         {
                             Logger.Instance.Log(ex);
+                            File.Delete(filePathToOpen);
                         }
                     }
                 }
@@ -379,8 +388,7 @@ namespace com.zentevik.velvatix.eap.import
             }
             finally
             {
-                // Only the last assigned temporary file is deleted. Earlier ones, including the
-                // written presentation, are not.
+                // The loop deletes each earlier temporary file, so this deletes the last one.
                 if (File.Exists(temporaryFile))
                 {
                     File.Delete(temporaryFile);
