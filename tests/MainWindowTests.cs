@@ -227,9 +227,13 @@ namespace com.zentevik.velvatix.eap.tests
             Picture picture = (Picture)PicturePane().MediaPictureList[0];
             Private<RadioButton>(SlotPane, "btnFilmstrip").PerformClick();
             Call("tagPane_OnThumbnailMouseDoubleClick", picture, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
-            for (int i = 0; i < 100 && SlotPane.LrgViewImage == null; i++)
-                Thread.Sleep(50);
             FilmstripPane filmstrip = Private<FilmstripPane>(SlotPane, "filmstripPane");
+            // The preview is handed to the window's thread, so its messages are run meanwhile.
+            for (int i = 0; i < 100 && Private<PictureBox>(filmstrip, "filmStrpLrgPicBox").BackgroundImage == null; i++)
+            {
+                Thread.Sleep(50);
+                Application.DoEvents();
+            }
             Assert.True(filmstrip.Visible);
             Assert.Equal(picture.Media.ObscuredFilePath, SlotPane.LrgViewImage);
             Assert.NotNull(Private<PictureBox>(filmstrip, "filmStrpLrgPicBox").BackgroundImage);

@@ -1,5 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using com.zentevik.velvatix.eap.clockctrl;
 using com.zentevik.velvatix.eap.control.ui;
 using com.zentevik.velvatix.eap.media;
 using Xunit;
@@ -32,6 +35,35 @@ namespace com.zentevik.velvatix.eap.tests
 
             pane.RefreshMedia(Videos(10));
             Assert.Empty(pane.SelectedMedia);
+        }
+
+        [Fact]
+        public void SlotPickerSelectsTheSlotAfterBlankEntries()
+        {
+            ClockWidget.SlotClock clock = new ClockWidget.SlotClock(1440);
+            clock.insertPiece(new ClockWidget.SlotPiece(4, "08:00", "10:00", "08:00 - 10:00", ""));
+            SchedulePane pane = new SchedulePane();
+            pane.OnSelectedIndexChange += delegate { };
+            pane.PopulateSlotsCombo(clock.AllSlots);
+            pane.SetSelectedSlot(0);
+            pane.SetSelectedSlot(0);
+            pane.SetSelectedSlot(4);
+            ComboBox picker = (ComboBox)typeof(SchedulePane).GetField("cboSelSlotName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pane);
+            Assert.Equal(4, ((ClockWidget.SlotPiece)picker.SelectedItem).Id);
+            Assert.Single(picker.Items);
+        }
+
+        [Fact]
+        public void PaneWithoutListenersTakesClicksDragsAndDrops()
+        {
+            ThumbnailPane pane = new ThumbnailPane();
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+            foreach (string handler in new[] { "flpMain_OnThumbnailMouseClick", "flpMain_OnThumbnailMouseDoubleClick", "flpMain_DragDropStart", "flpMain_OnDragDropPerformed" })
+            {
+                MethodInfo method = typeof(ThumbnailPane).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
+                object args = method.GetParameters()[1].ParameterType == typeof(DragDropEventArgs) ? new DragDropEventArgs(1) : (object)click;
+                method.Invoke(pane, new object[] { pane, args });
+            }
         }
 
         [Fact]

@@ -15,10 +15,6 @@ namespace com.zentevik.velvatix.eap.control.ui
         private imageprocessing.Process process = new com.zentevik.velvatix.eap.imageprocessing.Process();
         #region Private data members
 
-        /// <summary>
-        /// Filled by reference by CreateEAPFilmStrip on the worker thread.
-        /// </summary>
-        private Image lrgViewImage;
         private string _sLargePicPath;
         private string _lrgViewImage;
         #endregion
@@ -170,7 +166,7 @@ namespace com.zentevik.velvatix.eap.control.ui
             // A null path clears the preview.
             if (oFilePath == null)
             {
-                this.filmStrpLrgPicBox.BackgroundImage = null;
+                ShowLargeViewPic(null);
                 return;
             }
             string filePath = oFilePath.ToString();
@@ -183,18 +179,31 @@ namespace com.zentevik.velvatix.eap.control.ui
                     filePath.ToLower().EndsWith(".mpeg2") ||
                     filePath.ToLower().EndsWith(".mpg2"))
                 {
-                    this.filmStrpLrgPicBox.BackgroundImage = null;
+                    ShowLargeViewPic(null);
                 }
                 else
                 {
+                    // Each worker fills a picture of its own.
+                    Image lrgViewImage = null;
                     process.CreateEAPFilmStrip(filePath,
                         filmStrpLrgPicBox.Width, filmStrpLrgPicBox.Height, ref lrgViewImage);
-                    this.filmStrpLrgPicBox.BackgroundImage = lrgViewImage;
+                    ShowLargeViewPic(lrgViewImage);
                 }
             }
             this._lrgViewImage = filePath;
             this.LrgViewImage = filePath;
         }        
+
+        /// <summary>
+        /// The picture box is set on the thread that owns it; the worker hands the picture over.
+        /// </summary>
+        private void ShowLargeViewPic(Image image)
+        {
+            if (filmStrpLrgPicBox.InvokeRequired)
+                filmStrpLrgPicBox.BeginInvoke(new Action<Image>(ShowLargeViewPic), image);
+            else
+                filmStrpLrgPicBox.BackgroundImage = image;
+        }
 
 
               #endregion

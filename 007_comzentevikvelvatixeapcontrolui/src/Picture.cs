@@ -172,14 +172,17 @@ namespace com.zentevik.velvatix.eap.control.ui
             // colours. Any other back colour gets the thick selection border plus an inner line.
             if (this.BackColor == EAPConstants.ConThumbBackColorNor || this.BackColor == EAPConstants.SchThumbBackColorNor)
             {
-                e.Graphics.DrawRectangle(new Pen(new SolidBrush(Color.Silver), 2),
-                new Rectangle(new Point(0, 0), EAPConstants.ThumbSize4Border));
+                using (Pen pen = new Pen(Color.Silver, 2))
+                    e.Graphics.DrawRectangle(pen,
+                    new Rectangle(new Point(0, 0), EAPConstants.ThumbSize4Border));
             }
             else
             {
-                e.Graphics.DrawRectangle(new Pen(new SolidBrush(Color.SlateBlue), 4),
-                new Rectangle(new Point(0, 0), EAPConstants.ThumbSize4Border));
-                e.Graphics.DrawRectangle(new Pen(new SolidBrush(Color.WhiteSmoke), 1), new Rectangle(new Point(2, 2), new Size(127, 72)));
+                using (Pen pen = new Pen(Color.SlateBlue, 4))
+                    e.Graphics.DrawRectangle(pen,
+                    new Rectangle(new Point(0, 0), EAPConstants.ThumbSize4Border));
+                using (Pen pen = new Pen(Color.WhiteSmoke, 1))
+                    e.Graphics.DrawRectangle(pen, new Rectangle(new Point(2, 2), new Size(127, 72)));
             }
         }
 

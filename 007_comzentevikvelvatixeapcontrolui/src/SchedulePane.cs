@@ -187,8 +187,9 @@ namespace com.zentevik.velvatix.eap.control.ui
 			{
 				try
 				{
-					// To remove empty slot.
-					cboSelSlotName.Items.Remove("");
+					// To remove empty slot, however often it was added.
+					while (cboSelSlotName.Items.Contains(""))
+						cboSelSlotName.Items.Remove("");
 				}
 				catch (Exception) { }
 

@@ -35,7 +35,8 @@ namespace com.zentevik.velvatix.eap.control.ui
             this.lblTagName = new System.Windows.Forms.Label();
             this.picBoxIcon = new System.Windows.Forms.PictureBox();
             this.lblThumbCount = new System.Windows.Forms.Label();
-            this.toolTip = new System.Windows.Forms.ToolTip();
+            this.components = new System.ComponentModel.Container();
+            this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.picBoxIcon)).BeginInit();
             this.SuspendLayout();
             // 
@@ -86,6 +87,7 @@ namespace com.zentevik.velvatix.eap.control.ui
             this.Controls.Add(this.lblTagName);
             this.Controls.Add(this.lblThumbCount);
             this.Padding = new System.Windows.Forms.Padding(5);
+            ((System.ComponentModel.ISupportInitialize)(this.picBoxIcon)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -202,7 +202,8 @@ namespace com.zentevik.velvatix.eap.control.ui
         {
             OnMouseClick(e);
             // Forwards the sender received from flpMain rather than this pane.
-            OnThumbnailMouseClick(sender, e);
+            if (OnThumbnailMouseClick != null)
+                OnThumbnailMouseClick(sender, e);
             if (flpMain.ForArea == AreaType.AREA_SCREEN_TAG)
                 flpMain.Focus();
         }
@@ -215,7 +216,8 @@ namespace com.zentevik.velvatix.eap.control.ui
         private void flpMain_OnDragDropPerformed(object sender, DragDropEventArgs e)
         {
             // Sends this pane as sender so listeners know which pane received the drop.
-            OnDragDropPicture(this, e);
+            if (OnDragDropPicture != null)
+                OnDragDropPicture(this, e);
             this.Focus();
         }
 
@@ -281,7 +283,8 @@ namespace com.zentevik.velvatix.eap.control.ui
         private void flpMain_DragDropStart(object sender, EventArgs e)
         {
 
-            OnDragDropStart(this, e);
+            if (OnDragDropStart != null)
+                OnDragDropStart(this, e);
             this.Focus();
         }
 
@@ -308,7 +311,8 @@ namespace com.zentevik.velvatix.eap.control.ui
 
         private void flpMain_OnThumbnailMouseDoubleClick(object sender, MouseEventArgs e)
         {
-            OnThumbnailMouseDoubleClick(sender, e);
+            if (OnThumbnailMouseDoubleClick != null)
+                OnThumbnailMouseDoubleClick(sender, e);
         }
     }
 }
