@@ -18,6 +18,8 @@ namespace com.zentevik.velvatix.eap.tests
             cs.UserID = "SYSDBA";
             cs.Password = "masterkey";
             cs.ServerType = FbServerType.Embedded;
+            // The engine lets one process at a time open the file, so no connection is kept.
+            cs.Pooling = false;
             using (FbConnection connection = new FbConnection(cs.ToString()))
             {
                 connection.Open();
@@ -49,7 +51,29 @@ namespace com.zentevik.velvatix.eap.tests
                 TestData.RunMaintenance();
                 Assert.Contains("[ERROR]", File.ReadAllText(Path.Combine(folder, "EAP.log")));
                 Assert.Equal(21, Convert.ToInt32(Scalar(folder, "SELECT COUNT(*) FROM RDB$PROCEDURES WHERE RDB$SYSTEM_FLAG = 0")));
+                Assert.Equal(1, Convert.ToInt32(Scalar(folder, "SELECT COUNT(*) FROM DBInfo")));
             });
+        }
+
+        [Fact]
+        public void UpgradesFromAnEarlierVersionWithATwoDigitPart()
+        {
+            RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Zentevik\EasyAdvertiserPublisher");
+            key.SetValue("PrevVersion", "0.10.0.0");
+            key.Flush();
+            try
+            {
+                InFreshFolder(folder =>
+                {
+                    TestData.RunMaintenance();
+                    Assert.Equal("1000", Scalar(folder, "SELECT versionno FROM DBInfo"));
+                });
+            }
+            finally
+            {
+                key.DeleteValue("PrevVersion");
+                key.Close();
+            }
         }
 
         [Fact]

@@ -53,12 +53,13 @@ namespace com.zentevik.velvatix.eap.db
                 {
                     // Only strictly newer scripts run: with prevVersion "5", keys 6 and up run. A
                     // null prevVersion converts to 0, so every script runs; a non-numeric one
-                    // throws into the catch below.
+                    // throws into the catch below and on to the caller.
                     if (Convert.ToInt32(kvp.Key) > Convert.ToInt32(prevVersion))
                     {
                         Stream resourceStream = cas.GetManifestResourceStream(kvp.Value);
                         TextReader tr = new StreamReader(resourceStream);
                         FbScript script = new FbScript(tr.ReadToEnd());
+                        tr.Close();
                         script.Parse();
                         foreach (FbStatement scriptRow in script.Results)
                         {
@@ -74,8 +75,9 @@ namespace com.zentevik.velvatix.eap.db
             }
             catch (Exception ex)
             {
-                // Errors are logged, not rethrown.
+                // Errors are logged and passed on, so the caller records no version.
                 Logger.Instance.Log(ex);
+                throw;
             }
         }
 
@@ -92,6 +94,7 @@ namespace com.zentevik.velvatix.eap.db
             // A null version is stored as an empty string.
             fbc.Parameters.AddWithValue("@versionno", currentVersion ?? String.Empty);
             fbc.ExecuteScalar();
+            fbc.Dispose();
         }
     }
 }

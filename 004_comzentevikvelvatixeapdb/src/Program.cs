@@ -60,6 +60,7 @@ namespace com.zentevik.velvatix.eap.db
                         {
                             Logger.Instance.Log(ex);
                         }
+                        registryKey.Close();
                     }
                     #endregion
 
@@ -70,13 +71,13 @@ namespace com.zentevik.velvatix.eap.db
                         Logger.Instance.Info("Current version : " + curr_ver_str);
 
                         FileInfo fileInfo = new FileInfo(Application.ExecutablePath);
-                        // The current version is written to the registry before any script runs,
-                        // so it is recorded even if the database update below fails.
-                        CreateRegistryKey(curr_ver_str, fileInfo.DirectoryName);
 
                         if (prev_ver_str != "")
                         {
-                            if (Convert.ToInt32(curr_ver_str) > Convert.ToInt32(prev_ver_str))
+                            // Versions are compared part by part, so 1.10.0.0 is newer than
+                            // 1.2.0.0; the scripts are keyed the same way.
+                            prev_ver_str = VersionKey(prev_ver.Split('.')).ToString();
+                            if (VersionKey(Application.ProductVersion.Split('.')) > Convert.ToInt32(prev_ver_str))
                             {
                                 isRequiredUpdate = true;
                                 Logger.Instance.Info("Need to update db...");
@@ -90,6 +91,11 @@ namespace com.zentevik.velvatix.eap.db
                             prev_ver_str = "0000";
                             isRequiredUpdate = true;
                         }
+
+                        // The current version is written to the registry before any script runs,
+                        // so it is recorded even if the database update below fails. A registry
+                        // that cannot be written no longer stops the update.
+                        CreateRegistryKey(curr_ver_str, fileInfo.DirectoryName);
                     }
                     catch (Exception ex)
                     {
@@ -104,11 +110,17 @@ namespace com.zentevik.velvatix.eap.db
                         #region populate sorted list
                         // Scripts run on one connection, which is closed before a fresh one is
                         // opened to store the version. The version is therefore written only after
-                        // every script has returned without throwing.
+                        // every script has returned without throwing; a failed script throws.
                         dbUpdater.OpenConnection(dbPath);
-                        moduleList = GetSortedScriptList();
-                        dbUpdater.RunScript(moduleList,prev_ver_str);
-                        dbUpdater.CloseConnection();
+                        try
+                        {
+                            moduleList = GetSortedScriptList();
+                            dbUpdater.RunScript(moduleList,prev_ver_str);
+                        }
+                        finally
+                        {
+                            dbUpdater.CloseConnection();
+                        }
                         #endregion
 
                         #region set version in db
@@ -197,6 +209,19 @@ namespace com.zentevik.velvatix.eap.db
             // that RegistryKey.Name returns.
             Registry.SetValue(key.Name, _currentVersion, currentVersion.ToString());
             Registry.SetValue(key.Name, _installationPath, installationPath);
+            key.Close();
+        }
+
+        /// <summary>
+        /// A version's four numbers as one that sorts as the versions do, 1.10.0.0 after 1.2.0.0:
+        /// each number after the first takes two digits.
+        /// </summary>
+        private static int VersionKey(params string[] parts)
+        {
+            int key = 0;
+            foreach (string part in parts)
+                key = key * 100 + Convert.ToInt32(part);
+            return key;
         }
 
 
@@ -223,13 +248,12 @@ namespace com.zentevik.velvatix.eap.db
                 regMatch = re.Match(keyStr);
                 if (regMatch.Success)
                 {
-                    // The script key joins the first four digit runs of the resource name, e.g.
-                    // "Update_1_2_0_5.sql" gives 1205. Names with fewer than four numbers are
-                    // skipped.
-                    keyStr = regMatch.Groups[1].ToString() + regMatch.Groups[2].ToString() + regMatch.Groups[3].ToString() + regMatch.Groups[4].ToString();
+                    // The script key is the version of the first four digit runs of the resource
+                    // name, e.g. "Update_1_2_0_5.sql" gives 1020005. Names with fewer than four
+                    // numbers are skipped.
                     // SortedList.Add throws on a duplicate key, so two resources that reduce to
                     // the same number stop the whole update.
-                    moduleList.Add(Convert.ToInt32(keyStr), scriptList[i]);
+                    moduleList.Add(VersionKey(regMatch.Groups[1].ToString(), regMatch.Groups[2].ToString(), regMatch.Groups[3].ToString(), regMatch.Groups[4].ToString()), scriptList[i]);
                 }
             }
             return moduleList;
@@ -279,7 +303,7 @@ namespace com.zentevik.velvatix.eap.db
         {
             try
             {
-                Registry.CurrentUser.DeleteSubKey(_subKey);
+                Registry.LocalMachine.DeleteSubKey(_subKey);
                 return true;
             }
             catch (Exception ex)
