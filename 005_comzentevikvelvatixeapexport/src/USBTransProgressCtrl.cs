@@ -129,20 +129,28 @@ namespace com.zentevik.velvatix.eap.export
             try
             {
                 isAlreadyTransferring = IsTransferring;
+                if(isAlreadyTransferring == true) 
+                {
+                    this.CancelTransfer();
+                }
+                else
+                {
+                    // The stop flag is cleared before starting, so a cancel request left over from
+                    // an earlier transfer does not end this one immediately. A transfer still
+                    // running keeps its cancel.
+                    _toStop = false;
+                    _isDiskFull = false;
+                }
                 this.TransferToDrive = pTransferToDrive;
                 this.FilesToTransfer = pToCopyMedia;
                 this.GeneratedScheduleFile = pGenScheduleFile;
-                if(isAlreadyTransferring == true) 
+
+                // The old transfer stops and reverts first; this one starts once it has completed.
+                if(IsTransferring == true)
                 {
-                    // The old transfer stops and reverts; this one starts once it has completed.
-                    this.CancelTransfer();
                     _deferTransfer = true;
                     return;
                 }
-                // The stop flag is cleared before starting, so a cancel request left over from an
-                // earlier transfer does not end this one immediately.
-                _toStop = false;
-                _isDiskFull = false;
 
                 // BeginInvoke, used for progress and completion, needs a window handle. Without
                 // one, the request is stored and restarted from OnHandleCreated.
