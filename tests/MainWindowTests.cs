@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using com.zentevik.velvatix.eap.clockctrl;
 using com.zentevik.velvatix.eap.control.ui;
 using com.zentevik.velvatix.eap.import;
 using com.zentevik.velvatix.eap.media;
@@ -241,6 +242,35 @@ namespace com.zentevik.velvatix.eap.tests
             Private<RadioButton>(SlotPane, "btnThumbnail").PerformClick();
             Assert.False(filmstrip.Visible);
             Assert.True(Private<ThumbnailPane>(SlotPane, "thumbnailPane").Visible);
+        }
+
+        /// <summary>
+        /// The window's slot dialog for the schedule, opened on a clicked time.
+        /// </summary>
+        ClockCtrlMth2 SlotDialog(string scheduleName, string time)
+        {
+            ClockCtrlMth2 dialog = (ClockCtrlMth2)Call("NewSlotDialog", scheduleName);
+            dialog.SelectedTime = time;
+            dialog.Show();
+            return dialog;
+        }
+
+        [Fact]
+        public void SlotDialogEditsTheSlotPastMidnightAndRefusesUnreadableTimes()
+        {
+            string night = "night" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int slot = logic.AddTimeslot(night, "22:00", "02:00", 1);
+            using (ClockCtrlMth2 dialog = SlotDialog(night, "0100"))
+            {
+                Assert.Equal(slot, Private<int>(dialog, "_editMode"));
+                Assert.Equal("22", Private<TimeControl>(dialog, "tcStartHr").TxtBoxText);
+            }
+            using (ClockCtrlMth2 dialog = SlotDialog("empty" + Guid.NewGuid().ToString("N").Substring(0, 8), "0000"))
+            {
+                Private<TimeControl>(dialog, "tcStartHr").TxtBoxText = "1a";
+                typeof(ClockCtrlMth2).GetMethod("PerformStartTimeValidation", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, null);
+                Assert.False(Private<Button>(dialog, "btnAdd").Enabled);
+            }
         }
 
         [Fact]

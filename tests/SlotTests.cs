@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Windows.Forms;
 using com.zentevik.velvatix.eap.clockctrl;
 using com.zentevik.velvatix.eap.EAPCommon;
 using Xunit;
@@ -91,46 +90,6 @@ namespace com.zentevik.velvatix.eap.tests
             Assert.Equal("12", hour.TxtBoxText);
             typeof(TimeControl).GetMethod("UpArrow_Click", flags).Invoke(amPm, null);
             Assert.Equal("PM", amPm.TxtBoxText);
-        }
-
-        /// <summary>
-        /// The slot dialog as the main window opens it on a schedule and a clicked time.
-        /// </summary>
-        static ClockCtrlMth2 SlotDialog(string schedule, string time)
-        {
-            UILogic logic = UILogic.Instance;
-            ClockCtrlMth2 dialog = new ClockCtrlMth2("24hour");
-            dialog.ScheduleName = schedule;
-            dialog.SelectedTime = time;
-            dialog.beginTimeCallback = logic.CheckStartTime;
-            dialog.endTimeCallback = logic.CheckEndTime;
-            dialog.addTimeSlotCallback = logic.AddTimeslot;
-            dialog.editTimeSlot = logic.EditTimeSlot;
-            dialog.deleteTimeSlot = logic.DeleteTimeSlot;
-            dialog.retrieveTimeSlotCallback = logic.FetchSlotsBySchedule;
-            dialog.handleClockRefresh = delegate { };
-            dialog.Show();
-            return dialog;
-        }
-
-        [Fact]
-        public void SlotDialogEditsTheSlotPastMidnightAndRefusesUnreadableTimes()
-        {
-            Environment.CurrentDirectory = TestData.Folder;
-            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-            string schedule = "night" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            int night = UILogic.Instance.AddTimeslot(schedule, "22:00", "02:00", 1);
-            using (ClockCtrlMth2 dialog = SlotDialog(schedule, "0100"))
-            {
-                Assert.Equal(night, typeof(ClockCtrlMth2).GetField("_editMode", flags).GetValue(dialog));
-                Assert.Equal("22", ((TimeControl)typeof(ClockCtrlMth2).GetField("tcStartHr", flags).GetValue(dialog)).TxtBoxText);
-            }
-            using (ClockCtrlMth2 dialog = SlotDialog("empty" + Guid.NewGuid().ToString("N").Substring(0, 8), "0000"))
-            {
-                ((TimeControl)typeof(ClockCtrlMth2).GetField("tcStartHr", flags).GetValue(dialog)).TxtBoxText = "1a";
-                typeof(ClockCtrlMth2).GetMethod("PerformStartTimeValidation", flags).Invoke(dialog, null);
-                Assert.False(((Button)typeof(ClockCtrlMth2).GetField("btnAdd", flags).GetValue(dialog)).Enabled);
-            }
         }
 
         [Fact]

@@ -511,6 +511,15 @@ namespace com.zentevik.velvatix.eap
         /// </summary>
         private void ShowSlotDialog(string scheduleName)
         {
+            NewSlotDialog(scheduleName).ShowDialog(this);
+            ReloadSchedules(scheduleName);
+        }
+
+        /// <summary>
+        /// The slot dialog for the schedule, joined to the database and the clock.
+        /// </summary>
+        private ClockCtrlMth2 NewSlotDialog(string scheduleName)
+        {
             ClockCtrlMth2 dialog = new ClockCtrlMth2(_hourFormat);
             dialog.ScheduleName = scheduleName;
             dialog.SelectedTime = clockWidget.LastClickedSlotTime.Length == 4 ? clockWidget.LastClickedSlotTime : "0000";
@@ -521,8 +530,7 @@ namespace com.zentevik.velvatix.eap
             dialog.deleteTimeSlot = _uiLogic.DeleteTimeSlot;
             dialog.retrieveTimeSlotCallback = _uiLogic.FetchSlotsBySchedule;
             dialog.handleClockRefresh = delegate { ReloadSchedules(scheduleName); };
-            dialog.ShowDialog(this);
-            ReloadSchedules(scheduleName);
+            return dialog;
         }
 
         private void mnuTimeSlots_Click(object sender, EventArgs e)
