@@ -86,10 +86,10 @@ namespace com.zentevik.velvatix.eap.clockctrl
         /// <summary>
         /// constructor to setup the Clock GUI
         /// </summary>
-        /// <param name="strParam">time format 12hour or 24hour</param>
-        public ClockCtrlMth2(string strParam)
+        /// <param name="timeFormat">time format 12hour or 24hour</param>
+        public ClockCtrlMth2(string timeFormat)
         {
-            this.Timeformat = strParam;
+            this.Timeformat = timeFormat;
             InitializeComponent();
             initUIControls();
             setTimeFormatToComponents();
@@ -349,8 +349,8 @@ namespace com.zentevik.velvatix.eap.clockctrl
         private void verifySlotExists()
         {
             String beginTime = SelectedTime;
-            DateTime tmTemp;
-            DateTime tmTemp1;
+            DateTime tmSlotBegin;
+            DateTime tmSlotEnd;
             // SelectedTime must hold at least four characters as "HHmm", or Substring throws. For
             // example, "0930" is parsed as 09:30:00. Load catches and logs that exception, so
             // refreshDialog stops here.
@@ -363,27 +363,27 @@ namespace com.zentevik.velvatix.eap.clockctrl
                 foreach (DictionaryEntry slot in _hashTableAllSlots)
                 {
                     strFindSlot = slot.Value.ToString();
-                    tmTemp = SlotFunctions.getInstance().getSlotTime(strFindSlot, 0);
-                    tmTemp1 = SlotFunctions.getInstance().getSlotTime(strFindSlot, 1);
+                    tmSlotBegin = SlotFunctions.getInstance().getSlotTime(strFindSlot, 0);
+                    tmSlotEnd = SlotFunctions.getInstance().getSlotTime(strFindSlot, 1);
 
                     // A slot whose end is not after its start is treated as running past midnight.
                     // For example, 22:00–02:00 becomes 22:00 to 02:00 on the next day, and equal
                     // times span a full 24 hours.
-                    if (tmTemp >= tmTemp1)
+                    if (tmSlotBegin >= tmSlotEnd)
                     {
-                        tmTemp1 = tmTemp1.AddDays(1);
+                        tmSlotEnd = tmSlotEnd.AddDays(1);
                     }
 
                     // The interval is half-open: a target equal to a slot's end does not match it.
                     // A target after midnight is also tried on the next day, where a slot running
                     // past midnight ends. The cast below unboxes the key, so table keys must be
                     // boxed ints.
-                    if ((tmTarget >= tmTemp && tmTarget < tmTemp1) ||
-                        (tmTarget.AddDays(1) >= tmTemp && tmTarget.AddDays(1) < tmTemp1))
+                    if ((tmTarget >= tmSlotBegin && tmTarget < tmSlotEnd) ||
+                        (tmTarget.AddDays(1) >= tmSlotBegin && tmTarget.AddDays(1) < tmSlotEnd))
                     {
                         //ScheduleID/SlotID found
                         EditMode = (int)slot.Key;
-                        setSlotTime(tmTemp, tmTemp1);
+                        setSlotTime(tmSlotBegin, tmSlotEnd);
                         bFoundExistingSlot = true;
                         break;
                     }
@@ -407,7 +407,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
         /// </summary>
         private void findAndSetBlankSlot()
         {
-            DateTime tmTemp, tmTemp1;
+            DateTime tmSlotBegin, tmSlotEnd;
             string dbSlot = "";			
             bool bUseHr = true;
             DateTime tmStart = DateTime.Parse("12:00:00 AM");
@@ -424,17 +424,17 @@ namespace com.zentevik.velvatix.eap.clockctrl
                     for (int i = 0; i < sortedDbSlot.Count; i++)
                     {
                         dbSlot = sortedDbSlot[i].ToString();
-                        tmTemp = SlotFunctions.getInstance().getSlotTime(dbSlot, 0);
-                        tmTemp1 = SlotFunctions.getInstance().getSlotTime(dbSlot, 1);
+                        tmSlotBegin = SlotFunctions.getInstance().getSlotTime(dbSlot, 0);
+                        tmSlotEnd = SlotFunctions.getInstance().getSlotTime(dbSlot, 1);
 
                         // The window clashes when it contains a slot, when its start lies in a
                         // slot, or when its end lies in a slot. Slot ends are exclusive, so a
                         // window may begin exactly where a slot ends.
-                        if ((tmStart <= tmTemp && tmStop >= tmTemp1) 
-                            || (tmStart >= tmTemp && tmStart < tmTemp1) 
-                            || (tmStop > tmTemp && tmStop <= tmTemp1) 
-                            || (tmStart >= tmTemp && tmStart < tmTemp1) 
-                            || (tmStop > tmTemp && tmStop <= tmTemp1))
+                        if ((tmStart <= tmSlotBegin && tmStop >= tmSlotEnd) 
+                            || (tmStart >= tmSlotBegin && tmStart < tmSlotEnd) 
+                            || (tmStop > tmSlotBegin && tmStop <= tmSlotEnd) 
+                            || (tmStart >= tmSlotBegin && tmStart < tmSlotEnd) 
+                            || (tmStop > tmSlotBegin && tmStop <= tmSlotEnd))
                         {
                             bUseHr = true;
                             break;
@@ -460,7 +460,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
         /// </summary>
         private void findAndSetBlankSlot(System.DateTime tmTarget)
         {
-            DateTime tmTemp, tmTemp1;
+            DateTime tmSlotBegin, tmSlotEnd;
             DateTime tmStart = DateTime.Parse("12:00:00 AM");
             DateTime tmStop = DateTime.Parse("11:59:59 PM");
             string dbSlot = "";
@@ -477,24 +477,24 @@ namespace com.zentevik.velvatix.eap.clockctrl
                     for (int i = 0; i < sortedDbSlot.Count; i++)
                     {
                         dbSlot = sortedDbSlot[i].ToString();
-                        tmTemp = SlotFunctions.getInstance().getSlotTime(dbSlot, 0);
-                        tmTemp1 = SlotFunctions.getInstance().getSlotTime(dbSlot, 1);
+                        tmSlotBegin = SlotFunctions.getInstance().getSlotTime(dbSlot, 0);
+                        tmSlotEnd = SlotFunctions.getInstance().getSlotTime(dbSlot, 1);
 
                         if (flag)
                         {
-                            if (tmStart <= tmTemp)
+                            if (tmStart <= tmSlotBegin)
                             {
-                                tmStop = tmTemp;
+                                tmStop = tmSlotBegin;
                                 break;
                             }
                         }
 
                         else
                         {
-                            if (tmTarget <= tmTemp)
+                            if (tmTarget <= tmSlotBegin)
                             {
                                 EditMode = 0;
-                                tmStop = tmTemp;
+                                tmStop = tmSlotBegin;
                                 if (blIncrementStartPosition)
                                 {
                                     setSlotTime(tmStart, tmStop);
@@ -502,12 +502,12 @@ namespace com.zentevik.velvatix.eap.clockctrl
                                     break;
                                 }
                             }
-                            else if (tmTarget >= tmTemp1)
+                            else if (tmTarget >= tmSlotEnd)
                             {
                                 // Slots are sorted, so tmStart ends up at the end of the last slot
                                 // finishing at or before the target. Slots that contain the target
                                 // change neither bound.
-                                tmStart = tmTemp1;
+                                tmStart = tmSlotEnd;
 
                                 blIncrementStartPosition = true;
 
@@ -950,7 +950,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
-            bool blTemp = false;
+            bool confirmed = false;
             try
             {
                 // Only edit mode has a slot ID to delete; EditMode holds it.
@@ -958,8 +958,8 @@ namespace com.zentevik.velvatix.eap.clockctrl
                 {
                     DialogResult res = MessageBox.Show(CFM_DELETE_SLOT, this.Text, MessageBoxButtons.YesNo,
                                                        MessageBoxIcon.Question);
-                    blTemp = res == DialogResult.Yes;
-                    if (blTemp)
+                    confirmed = res == DialogResult.Yes;
+                    if (confirmed)
                     {
                         if (this.deleteTimeSlot(EditMode))
                         {                           

@@ -1122,10 +1122,10 @@ namespace com.zentevik.velvatix.eap.clockctrl
 			///<seealso cref="ClockWidget.SlotPiece">See SlotPiece Class</seealso>
 			public PointF getStartPointF(float pieceLimit, float length)
 			{
-				float dialog = (float) (length/3/1.15f);
+				float radius = length/3/1.15f;
 				float angle = 0;
-				float dx = dialog * (float)Math.Sin(angle);
-				float dy = dialog * (float)Math.Cos(angle);
+				float dx = radius * (float)Math.Sin(angle);
+				float dy = radius * (float)Math.Cos(angle);
 				
 				return new PointF(dx, dy);	
 			}

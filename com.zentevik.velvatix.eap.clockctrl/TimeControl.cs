@@ -199,8 +199,8 @@ namespace com.zentevik.velvatix.eap.clockctrl
             // about three extra steps.
             int val = 0;
             int curVal = 0;
-            string newHour = "";
-            string curHour = "";
+            string newAmPm = "";
+            string curAmPm = "";
             try
             {
                 if (up)
@@ -269,19 +269,19 @@ namespace com.zentevik.velvatix.eap.clockctrl
                     // Up and down both toggle AM and PM, whatever the case of the typed text.
                     if (subTime == TimeCtrlSubTime.AM_PM.ToString())
                     {
-                        curHour = txtBoxTime.Text.ToUpper();
+                        curAmPm = txtBoxTime.Text.ToUpper();
 
-                        if (curHour == TimeCtrlSubTime.AM.ToString())
+                        if (curAmPm == TimeCtrlSubTime.AM.ToString())
                         {
-                            newHour = TimeCtrlSubTime.PM.ToString();
+                            newAmPm = TimeCtrlSubTime.PM.ToString();
                         }
 
-                        if (curHour == TimeCtrlSubTime.PM.ToString())
+                        if (curAmPm == TimeCtrlSubTime.PM.ToString())
                         {
-                            newHour = TimeCtrlSubTime.AM.ToString();
+                            newAmPm = TimeCtrlSubTime.AM.ToString();
                         }
 
-                        txtBoxTime.Text = newHour;
+                        txtBoxTime.Text = newAmPm;
                     }
                 }
                 if (down)
@@ -345,19 +345,19 @@ namespace com.zentevik.velvatix.eap.clockctrl
                     }
                     if (subTime == TimeCtrlSubTime.AM_PM.ToString())
                     {
-                        curHour = txtBoxTime.Text.ToUpper();
+                        curAmPm = txtBoxTime.Text.ToUpper();
 
-                        if (curHour == TimeCtrlSubTime.AM.ToString())
+                        if (curAmPm == TimeCtrlSubTime.AM.ToString())
                         {
-                            newHour = TimeCtrlSubTime.PM.ToString();
+                            newAmPm = TimeCtrlSubTime.PM.ToString();
                         }
 
-                        if (curHour == TimeCtrlSubTime.PM.ToString())
+                        if (curAmPm == TimeCtrlSubTime.PM.ToString())
                         {
-                            newHour = TimeCtrlSubTime.AM.ToString();
+                            newAmPm = TimeCtrlSubTime.AM.ToString();
                         }
 
-                        txtBoxTime.Text = newHour;
+                        txtBoxTime.Text = newAmPm;
                     }
                 }
                 // Keeps the whole value selected so a typed digit replaces it.
@@ -654,8 +654,8 @@ namespace com.zentevik.velvatix.eap.clockctrl
                 txtBoxTime.Focus();
                 int val = 0;
                 int curVal = 0;
-                string newHour = "";
-                string curHour = "";
+                string newAmPm = "";
+                string curAmPm = "";
                 // Same stepping and wrap rules as timer_Tick, applied once per click.
                 if (subTime == TimeCtrlSubTime.Hour.ToString() || subTime == TimeCtrlSubTime.Minute.ToString())
                 {
@@ -712,19 +712,19 @@ namespace com.zentevik.velvatix.eap.clockctrl
                 }
                 if (subTime == TimeCtrlSubTime.AM_PM.ToString())
                 {
-                    curHour = txtBoxTime.Text.ToUpper();
+                    curAmPm = txtBoxTime.Text.ToUpper();
 
-                    if (curHour == TimeCtrlSubTime.AM.ToString())
+                    if (curAmPm == TimeCtrlSubTime.AM.ToString())
                     {
-                        newHour = TimeCtrlSubTime.PM.ToString();
+                        newAmPm = TimeCtrlSubTime.PM.ToString();
                     }
 
-                    if (curHour == TimeCtrlSubTime.PM.ToString())
+                    if (curAmPm == TimeCtrlSubTime.PM.ToString())
                     {
-                        newHour = TimeCtrlSubTime.AM.ToString();
+                        newAmPm = TimeCtrlSubTime.AM.ToString();
                     }
 
-                    txtBoxTime.Text = newHour;
+                    txtBoxTime.Text = newAmPm;
                 }
                 txtBoxTime.SelectAll();
             }
@@ -735,9 +735,9 @@ namespace com.zentevik.velvatix.eap.clockctrl
             {
                 txtBoxTime.Focus();
                 int val = 0;
-                string newHour = "";
+                string newAmPm = "";
                 int curVal = 0;
-                string curHour = "";
+                string curAmPm = "";
                 if (subTime == TimeCtrlSubTime.Hour.ToString() || subTime == TimeCtrlSubTime.Minute.ToString())
                 {
                     if (subTime == TimeCtrlSubTime.Hour.ToString())
@@ -793,19 +793,19 @@ namespace com.zentevik.velvatix.eap.clockctrl
                 }
                 if (subTime == TimeCtrlSubTime.AM_PM.ToString())
                 {
-                    curHour = txtBoxTime.Text.ToUpper();
+                    curAmPm = txtBoxTime.Text.ToUpper();
 
-                    if (curHour == TimeCtrlSubTime.AM.ToString())
+                    if (curAmPm == TimeCtrlSubTime.AM.ToString())
                     {
-                        newHour = TimeCtrlSubTime.PM.ToString();
+                        newAmPm = TimeCtrlSubTime.PM.ToString();
                     }
 
-                    if (curHour == TimeCtrlSubTime.PM.ToString())
+                    if (curAmPm == TimeCtrlSubTime.PM.ToString())
                     {
-                        newHour = TimeCtrlSubTime.AM.ToString();
+                        newAmPm = TimeCtrlSubTime.AM.ToString();
                     }
 
-                    txtBoxTime.Text = newHour;
+                    txtBoxTime.Text = newAmPm;
                 }
                 txtBoxTime.SelectAll();
             }
