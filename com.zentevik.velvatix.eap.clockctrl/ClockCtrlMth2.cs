@@ -4,6 +4,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
     using System.Collections;
     using System.Windows.Forms;
     using com.zentevik.velvatix.eap.EAPCommon;
+    using com.zentevik.velvatix.eap.eapstructs;
     using System.Collections.Generic;
 
     using ScheduleDBAction = System.Collections.Hashtable;
@@ -363,8 +364,8 @@ namespace com.zentevik.velvatix.eap.clockctrl
                 foreach (DictionaryEntry slot in _hashTableAllSlots)
                 {
                     strFindSlot = slot.Value.ToString();
-                    tmSlotBegin = SlotFunctions.getInstance().getSlotTime(strFindSlot, 0);
-                    tmSlotEnd = SlotFunctions.getInstance().getSlotTime(strFindSlot, 1);
+                    tmSlotBegin = SlotFunctions.getInstance().getSlotTime(strFindSlot, (int)SlotType.Beginning);
+                    tmSlotEnd = SlotFunctions.getInstance().getSlotTime(strFindSlot, (int)SlotType.Ending);
 
                     // A slot whose end is not after its start is treated as running past midnight.
                     // For example, 22:00–02:00 becomes 22:00 to 02:00 on the next day, and equal
@@ -424,8 +425,8 @@ namespace com.zentevik.velvatix.eap.clockctrl
                     for (int i = 0; i < sortedDbSlot.Count; i++)
                     {
                         dbSlot = sortedDbSlot[i].ToString();
-                        tmSlotBegin = SlotFunctions.getInstance().getSlotTime(dbSlot, 0);
-                        tmSlotEnd = SlotFunctions.getInstance().getSlotTime(dbSlot, 1);
+                        tmSlotBegin = SlotFunctions.getInstance().getSlotTime(dbSlot, (int)SlotType.Beginning);
+                        tmSlotEnd = SlotFunctions.getInstance().getSlotTime(dbSlot, (int)SlotType.Ending);
 
                         // The window clashes when it contains a slot, when its start lies in a
                         // slot, or when its end lies in a slot. Slot ends are exclusive, so a
@@ -477,8 +478,8 @@ namespace com.zentevik.velvatix.eap.clockctrl
                     for (int i = 0; i < sortedDbSlot.Count; i++)
                     {
                         dbSlot = sortedDbSlot[i].ToString();
-                        tmSlotBegin = SlotFunctions.getInstance().getSlotTime(dbSlot, 0);
-                        tmSlotEnd = SlotFunctions.getInstance().getSlotTime(dbSlot, 1);
+                        tmSlotBegin = SlotFunctions.getInstance().getSlotTime(dbSlot, (int)SlotType.Beginning);
+                        tmSlotEnd = SlotFunctions.getInstance().getSlotTime(dbSlot, (int)SlotType.Ending);
 
                         if (flag)
                         {
@@ -938,7 +939,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
                 // The slot start is stored as "HHmm", the form verifySlotExists parses; for
                 // example, 07:45 becomes "0745". That lookup finds this slot and switches to edit
                 // mode.
-                SelectedTime = SlotFunctions.getInstance().getSlotTime(e.Item.Tag.ToString(), 0).ToString("HHmm");
+                SelectedTime = SlotFunctions.getInstance().getSlotTime(e.Item.Tag.ToString(), (int)SlotType.Beginning).ToString("HHmm");
                 this.verifySlotExists();
                 this.CheckDeleteCriteria();
             }

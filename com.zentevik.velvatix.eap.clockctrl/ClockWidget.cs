@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using com.zentevik.velvatix.eap.EAPCommon;
+using com.zentevik.velvatix.eap.eapstructs;
 
 namespace com.zentevik.velvatix.eap.clockctrl
 {
@@ -13,7 +14,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
 	public class ClockWidget : System.Windows.Forms.UserControl
 	{		
 		#region Private Declarations
-		//Total time Slot pieces
+		//Plot points drawn round the dial, one every 90 degrees
 		private const int NO_OF_PLOTS = 4 ;
 
 		//List of the total time Slot Pieces.
@@ -198,7 +199,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
             _clockBorder = OUTER_CIRCLE_MARGIN;
 			// The border grows by one pixel per 150 pixels of width, so a 300-pixel panel gets 40
 			// + 2 = 42.
-			_clockBorder += (int)(pnlCentre.Width/150);
+			_clockBorder += pnlCentre.Width/150;
 			
 			//Draw Slot positions
 			Point start = new Point(pnlCentre.Width/2 + pnlCentre.Location.X + _clockBorder ,0);
@@ -226,7 +227,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
 			SlotPiece sp;
 			foreach(KeyValuePair<SlotPiece, int> kvp in spl)
 			{
-				sp = (SlotPiece)kvp.Key;
+				sp = kvp.Key;
 				// Dividing the int minute count by the float limit keeps the fraction: 0800 to
 				// 1000 is 120 / 1440 * 360 = 30 degrees.
 				sweepAngle = sp.getTimeDiffInMin()/_oSlotClock.PieceLimit * 360;
@@ -268,7 +269,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
 			SlotPiece sp;
 			foreach(KeyValuePair<SlotPiece, int> kvp in spl)
 			{
-				sp = (SlotPiece)kvp.Key;
+				sp = kvp.Key;
 				if (sp.containsTime(slotTime))
 				{
 					// If no piece contains the time, every piece ends up unselected and 0 is
@@ -299,7 +300,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
 			SlotPiece sp = null;
 			foreach(KeyValuePair<SlotPiece, int> kvp in spl)
 			{
-				sp = (SlotPiece)kvp.Key;
+				sp = kvp.Key;
 				// The same rule applies by id: every other piece is cleared, and 0 is returned
 				// when no id matches.
 				if ((sp.Id) == id)
@@ -327,7 +328,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
 			SlotFunctions sf = SlotFunctions.getInstance();
 			foreach(KeyValuePair<SlotPiece, int> kvp in spl)
 			{
-				sp = (SlotPiece)kvp.Key;
+				sp = kvp.Key;
 				// Rebuilds only the display text from the raw range. Start and end times stay in
 				// HHMM, and nothing is repainted here.
 				sp.FormattedRange = sf.getSlotTimeRange(sp.RawTimeRange, hFormat);
@@ -353,7 +354,7 @@ namespace com.zentevik.velvatix.eap.clockctrl
 			// 12-hour set.
 			if ( hFormat == "24hour")
 			{
-				for (int i=0; i<4; i++)
+				for (int i=0; i<NO_OF_PLOTS; i++)
 				{
 					switch(i)
 					{
@@ -386,15 +387,15 @@ namespace com.zentevik.velvatix.eap.clockctrl
 						menuText, 
 						_drawFont, 
 						_drawBrush,
-						new PointF(float.Parse( startX .ToString()),
-						float.Parse(startY.ToString()))
+						new PointF((float)startX,
+						(float)startY)
 						);
 					
 				}
 			}
 			else
 			{
-				for (int i=0; i<4; i++)
+				for (int i=0; i<NO_OF_PLOTS; i++)
 				{
 					switch(i)
 					{
@@ -425,8 +426,8 @@ namespace com.zentevik.velvatix.eap.clockctrl
 						menuText, 
 						_drawFont, 
 						_drawBrush,
-						new PointF(float.Parse( startX .ToString()),
-						float.Parse(startY.ToString()))
+						new PointF((float)startX,
+						(float)startY)
 						);
 					
 				}
@@ -491,8 +492,8 @@ namespace com.zentevik.velvatix.eap.clockctrl
 					// unparsable time lands in the catch below.
 					sTime = (string)de.Value;
 					SlotPiece sp = new SlotPiece((int)de.Key,
-						SlotFunctions.getInstance().getSlotTime24h(sTime, 0),
-						SlotFunctions.getInstance().getSlotTime24h(sTime, 1),
+						SlotFunctions.getInstance().getSlotTime24h(sTime, (int)SlotType.Beginning),
+						SlotFunctions.getInstance().getSlotTime24h(sTime, (int)SlotType.Ending),
 						SlotFunctions.getInstance().getSlotTimeRange(sTime, DispHourFormat),
 						sTime
 						);

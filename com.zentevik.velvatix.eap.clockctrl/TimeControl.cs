@@ -553,9 +553,9 @@ namespace com.zentevik.velvatix.eap.clockctrl
         {
             int keyCode = e.KeyValue;
 
-            // 48-57 are the top-row digit keys and 96-105 the numeric keypad digits. Any other key
-            // is allowed only if it is an editing or navigation key.
-            if ((keyCode < 48 || keyCode > 57) && (keyCode < 96 || keyCode > 105))
+            // D0-D9 are the top-row digit keys and NumPad0-NumPad9 the numeric keypad digits. Any
+            // other key is allowed only if it is an editing or navigation key.
+            if ((keyCode < (int)Keys.D0 || keyCode > (int)Keys.D9) && (keyCode < (int)Keys.NumPad0 || keyCode > (int)Keys.NumPad9))
             {
                 return isUserFriendlyChar(keyCode);
             }
@@ -574,12 +574,12 @@ namespace com.zentevik.velvatix.eap.clockctrl
         private bool isUserFriendlyChar(int val)
         {
             //Backspace, tab, enter, insert, delete
-            if (val == 8 || val == 9 || val == 13 || val == 45 || val == 46)
+            if (val == (int)Keys.Back || val == (int)Keys.Tab || val == (int)Keys.Enter || val == (int)Keys.Insert || val == (int)Keys.Delete)
             {
                 return true;
             }
             //Control, alt, pause, caps lock, end, home, arrows
-            if ((val > 16 && val < 21) || (val > 34 && val < 41))
+            if ((val >= (int)Keys.ControlKey && val <= (int)Keys.Capital) || (val >= (int)Keys.End && val <= (int)Keys.Down))
             {
                 return true;
             }
