@@ -433,8 +433,6 @@ namespace com.zentevik.velvatix.eap.clockctrl
                         // window may begin exactly where a slot ends.
                         if ((tmStart <= tmSlotBegin && tmStop >= tmSlotEnd) 
                             || (tmStart >= tmSlotBegin && tmStart < tmSlotEnd) 
-                            || (tmStop > tmSlotBegin && tmStop <= tmSlotEnd) 
-                            || (tmStart >= tmSlotBegin && tmStart < tmSlotEnd) 
                             || (tmStop > tmSlotBegin && tmStop <= tmSlotEnd))
                         {
                             bUseHr = true;
