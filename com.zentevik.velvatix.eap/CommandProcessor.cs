@@ -83,7 +83,7 @@ namespace com.zentevik.velvatix.eap
         /// Public Property
         /// A Set Property to ref the _alSelSchThumbs.
         /// </summary>
-        public ArrayList SelelectedSchThumbs
+        public ArrayList SelectedSchThumbs
         {
             get 
             {
@@ -99,7 +99,7 @@ namespace com.zentevik.velvatix.eap
         /// <summary>
         /// Public Property to ref the _alSelContThumbs.
         /// </summary>
-        public ArrayList SelelectedContThumbs
+        public ArrayList SelectedContThumbs
         {
             get 
             {
@@ -166,14 +166,14 @@ namespace com.zentevik.velvatix.eap
                         if (curCommand.EAPCmd == EAPCOMMANDS.EAP_DELETE && curCommand.CmdSource == AreaType.SLOT)
                         {
                             // Keeping a copy of deleted media
-                            ArrayList deletedMedia1 = this.SelelectedSchThumbs;
+                            ArrayList deletedMedia = this.SelectedSchThumbs;
                             // Clone is shallow: it copies the list, not the EAPMedia items. It is
-                            // taken before the delete handler receives deletedMedia1, so
+                            // taken before the delete handler receives deletedMedia, so
                             // ActionData keeps its own list of what was removed for a later undo.
-                            ArrayList deletedMedia2 = (ArrayList)deletedMedia1.Clone();
+                            ArrayList deletedMediaCopy = (ArrayList)deletedMedia.Clone();
 
-                            this.DeleteThumbnailsFromSlot.Invoke(curCommand.SlotID, deletedMedia1);
-                            curCommand.ActionData = deletedMedia2;
+                            this.DeleteThumbnailsFromSlot.Invoke(curCommand.SlotID, deletedMedia);
+                            curCommand.ActionData = deletedMediaCopy;
                         }
 
                         if (curCommand.EAPCmd == EAPCOMMANDS.EAP_UNDO)
@@ -188,8 +188,8 @@ namespace com.zentevik.velvatix.eap
                             }
                             else
                             {
-                                EAPCommand curPrevCommand = new EAPCommand();
-                                HandleUndo(ref curCommand, ref prevCommand, curPrevCommand);
+                                EAPCommand blankCommand = new EAPCommand();
+                                HandleUndo(ref curCommand, ref prevCommand, blankCommand);
                             }
                         }
 
@@ -203,11 +203,11 @@ namespace com.zentevik.velvatix.eap
                     curCommand.EAPCmd == EAPCOMMANDS.EAP_DELETE && curCommand.EAPCmd == EAPCOMMANDS.EAP_DELETE && curCommand.CmdSource == AreaType.SLOT)
                 {
 
-                    ArrayList deletedMedia1 = this.SelelectedSchThumbs;
-                    ArrayList deletedMedia2 = (ArrayList)deletedMedia1.Clone();
+                    ArrayList deletedMedia = this.SelectedSchThumbs;
+                    ArrayList deletedMediaCopy = (ArrayList)deletedMedia.Clone();
 
-                    this.DeleteThumbnailsFromSlot.Invoke(curCommand.SlotID, deletedMedia1);
-                    curCommand.ActionData = deletedMedia2;
+                    this.DeleteThumbnailsFromSlot.Invoke(curCommand.SlotID, deletedMedia);
+                    curCommand.ActionData = deletedMediaCopy;
                 }
                 // Add the newly processed command in to the command list.
                 CommandList.Add(curCommand);
@@ -270,20 +270,20 @@ namespace com.zentevik.velvatix.eap
                 else if (prevCommand.EAPCmd == EAPCOMMANDS.EAP_PASTE)
                 {
                     ArrayList sortedMedia = new ArrayList();
-                    ArrayList deletedMedia1 = (ArrayList)((ArrayList)prevCommand.ActionData).Clone();
+                    ArrayList mediaToDelete = (ArrayList)((ArrayList)prevCommand.ActionData).Clone();
 
-                    for (int i = 0; i < deletedMedia1.Count; i++)
+                    for (int i = 0; i < mediaToDelete.Count; i++)
                     {
-                        EAPMedia media = (EAPMedia)deletedMedia1[i];
+                        EAPMedia media = (EAPMedia)mediaToDelete[i];
                         sortedMedia.Add(media);
                         // Indicate that media is added to slot and needs to be deleted
                         media.OldPosition = -1;
-                        deletedMedia1[i] = media;
+                        mediaToDelete[i] = media;
                     }
 
 
 
-                    this.DeleteThumbnailsFromSlot(prevCommand.SlotID, deletedMedia1);
+                    this.DeleteThumbnailsFromSlot(prevCommand.SlotID, mediaToDelete);
 
                     // Only a paste that followed a cut (EAP_CUT) puts the media back in their
                     // source slot. A copy's source was never changed.
@@ -329,18 +329,18 @@ namespace com.zentevik.velvatix.eap
                     ArrayList sortedMedia = new ArrayList();
                     // Undoing a drag/drop only removes the dropped media from the target slot.
                     // Existing media shifted to make room are not moved back here.
-                    ArrayList deletedMedia1 = (ArrayList)((ArrayList)prevCommand.ActionData).Clone();
+                    ArrayList mediaToDelete = (ArrayList)((ArrayList)prevCommand.ActionData).Clone();
 
-                    for (int i = 0; i < deletedMedia1.Count; i++)
+                    for (int i = 0; i < mediaToDelete.Count; i++)
                     {
-                        EAPMedia media = (EAPMedia)deletedMedia1[i];
+                        EAPMedia media = (EAPMedia)mediaToDelete[i];
                         sortedMedia.Add(media);
                         // Indicate that media is added to slot and needs to be deleted
                         media.OldPosition = - 1;
                     }
                     
                     // The display is refreshed only if the delete handler reports success.
-                    if (this.DeleteThumbnailsFromSlot(prevCommand.SlotID, deletedMedia1))
+                    if (this.DeleteThumbnailsFromSlot(prevCommand.SlotID, mediaToDelete))
                     {
                         if (prevCommand.SlotID == curCommand.SlotID)
                         {
@@ -364,21 +364,21 @@ namespace com.zentevik.velvatix.eap
                 if (prevCommand.SlotID != curCommand.SlotID)
                 {
                     // Get the selected media info from the previous command.
-                    ArrayList mediaList1 = (ArrayList)prevCommand.ActionData;
+                    ArrayList cutMedia = (ArrayList)prevCommand.ActionData;
 
                     // Make an independent copy of the media list for deletion later.
-                    ArrayList mediaList2 = (ArrayList)mediaList1.Clone();
+                    ArrayList mediaToDelete = (ArrayList)cutMedia.Clone();
 
                     //move the param sel slot and  param img position to the current slot and selected index.
-                    if (AddThumbnailsToSlot(curCommand.SlotID, ref mediaList1, iSelectedSlotMediaCount + 1) > -1)
+                    if (AddThumbnailsToSlot(curCommand.SlotID, ref cutMedia, iSelectedSlotMediaCount + 1) > -1)
                     {
                         // Keep a copy for future processing/undo.
-                        curCommand.ActionData = mediaList1;
+                        curCommand.ActionData = cutMedia;
                         // and Refresh the Slot Images
                         this.DisplaySlotMedia(curCommand.SlotID);
                         //Delete the Selected Images from Selected Slot, as many as were added.
-                        mediaList2.RemoveRange(mediaList1.Count, mediaList2.Count - mediaList1.Count);
-                        DeleteThumbnailsFromSlot(prevCommand.SlotID, mediaList2);
+                        mediaToDelete.RemoveRange(cutMedia.Count, mediaToDelete.Count - cutMedia.Count);
+                        DeleteThumbnailsFromSlot(prevCommand.SlotID, mediaToDelete);
                     }
 
                     }
@@ -451,40 +451,40 @@ namespace com.zentevik.velvatix.eap
             // ActionData of the previous command must be an ArrayList of EAPMedia, and BaseData of
             // the current one a SortedList keyed by position. A wrong type throws and is logged,
             // returning the drop position unchanged.
-            ArrayList Selectedmedia = (ArrayList)prevCommand.ActionData;
+            ArrayList selectedMedia = (ArrayList)prevCommand.ActionData;
 
             int imgPosition = (int)curCommand.ActionData;
             try
             {
-                SortedList<int, EAPMedia> Existingmedia = (SortedList<int, EAPMedia>)curCommand.BaseData;
+                SortedList<int, EAPMedia> slotMedia = (SortedList<int, EAPMedia>)curCommand.BaseData;
 
                 // The loop walks existing media from the end down to index imgPosition - 1. For
                 // example, with Count 5 and imgPosition 3 it visits i = 4, 3, 2, so items are
                 // moved starting from the end.
-                for (int i = Existingmedia.Count-1; i >imgPosition -2; i--)
+                for (int i = slotMedia.Count-1; i >imgPosition -2; i--)
                 {
 
                     // Get Selected Media
-                    EAPMedia existingMedia = Existingmedia.Values[i];
+                    EAPMedia existingMedia = slotMedia.Values[i];
 
                     // Media dropped later, no impact to exiting media
                     if (existingMedia.Position > i)  // For other than last items dropped.
                     {
                         // Exception for last media
-                        if (existingMedia.Position != existingMedia.Position + Selectedmedia.Count)
+                        if (existingMedia.Position != existingMedia.Position + selectedMedia.Count)
                         {
                             // Change sequence
                             bool result = objUILogic.EditSlotMedia(curCommand.SlotID,
                                                                         existingMedia.MediaID,
                                                                         existingMedia.Position,
-                                                                        existingMedia.Position + Selectedmedia.Count);
-                            System.Console.WriteLine("result EditSlotMedia() is {0}, Old pos: {1}, New Pos: {2}", result, existingMedia.Position, existingMedia.Position + Selectedmedia.Count);
+                                                                        existingMedia.Position + selectedMedia.Count);
+                            System.Console.WriteLine("result EditSlotMedia() is {0}, Old pos: {1}, New Pos: {2}", result, existingMedia.Position, existingMedia.Position + selectedMedia.Count);
                         }
                     }
                 }
                 // The return value is the position after the last inserted item, or -1 when
                 // nothing could be added.
-                imgPosition = AddThumbnailsToSlot(curCommand.SlotID, ref Selectedmedia, imgPosition);
+                imgPosition = AddThumbnailsToSlot(curCommand.SlotID, ref selectedMedia, imgPosition);
             }
             catch (Exception ex)
             {

@@ -426,7 +426,7 @@ namespace com.zentevik.velvatix.eap
         {
             if (_contentActive)
                 return;
-            CommandProcessor.Instance.SelelectedSchThumbs = (ArrayList)schedulePane.SelectedMedia.Clone();
+            CommandProcessor.Instance.SelectedSchThumbs = (ArrayList)schedulePane.SelectedMedia.Clone();
             SendToSlot(EAPCOMMANDS.EAP_DELETE, null);
         }
 

@@ -283,25 +283,25 @@ namespace com.zentevik.velvatix.eap
                 if (duplicateTagID > 0)
                 {
                     Dictionary<int, string> tagList = DisplayTagToAppend(duplicateTagID);
-                    EAPTag dummyTag;
+                    EAPTag chosenTag;
 
                     // The dialogs repeat while TagID is -1. A positive ID means an existing tag
                     // was chosen. An ID of 0 means a new name was entered, and that name is
                     // inserted below.
                     do
                     {
-                        dummyTag = RunTagAppendProcess(tagList, mainWindow);
+                        chosenTag = RunTagAppendProcess(tagList, mainWindow);
 
-                        if (dummyTag.TagID == -1)
+                        if (chosenTag.TagID == -1)
                         {
-                            dummyTag = RunTagCreateProcess(tagList, dummyTag, mainWindow);
+                            chosenTag = RunTagCreateProcess(tagList, chosenTag, mainWindow);
                         }
 
-                     } while (dummyTag.TagID == -1);
+                     } while (chosenTag.TagID == -1);
 
 
-                    tagID = dummyTag.TagID;
-                    finalTagName = dummyTag.TagName;
+                    tagID = chosenTag.TagID;
+                    finalTagName = chosenTag.TagName;
 
                     if (tagID == 0)
                         AddTag(finalTagName, tagType.ToString(), ref tagID);
@@ -341,8 +341,8 @@ namespace com.zentevik.velvatix.eap
             tagDlg.ShowDialog(dlgOwner);
             tagDlg.Dispose();
 
-            var dummyTag = tagDlg.SelectedTag;
-            return dummyTag;
+            var chosenTag = tagDlg.SelectedTag;
+            return chosenTag;
         }
 
         /// <summary>
