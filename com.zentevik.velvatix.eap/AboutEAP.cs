@@ -129,7 +129,7 @@ namespace com.zentevik.velvatix.eap
 
             for (int i = 0; i < alCreditNames.Count; i++)
             {
-                g.DrawString(alCreditNames[i].ToString(), fontCredit,
+                g.DrawString(alCreditNames[i], fontCredit,
                     Brushes.DimGray, new Point(0, ptY + i * 16));
             }
             // The list moves one pixel per tick. At the 70 ms interval it rises about 14 px a

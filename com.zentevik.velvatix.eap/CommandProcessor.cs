@@ -200,7 +200,7 @@ namespace com.zentevik.velvatix.eap
                 // This branch only runs when the history is empty; a slot delete with history
                 // present is handled inside the block above, so each delete is processed once.
                 if (CommandList.Count == 0 &&
-                    curCommand.EAPCmd == EAPCOMMANDS.EAP_DELETE && curCommand.EAPCmd == EAPCOMMANDS.EAP_DELETE && curCommand.CmdSource == AreaType.SLOT)
+                    curCommand.EAPCmd == EAPCOMMANDS.EAP_DELETE && curCommand.CmdSource == AreaType.SLOT)
                 {
 
                     ArrayList deletedMedia = this.SelectedSchThumbs;

@@ -679,8 +679,8 @@ namespace com.zentevik.velvatix.eap
                 {
                     nza = 0; nzb = 0;
 
-                    ca = aa.ToCharArray()[ia];
-                    cb = ab.ToCharArray()[ib];
+                    ca = aa[ia];
+                    cb = ab[ib];
                     // skip over leading spaces or zeros
                     while (isWhitespaceChar(ca) || ca == '0')
                     {
@@ -690,7 +690,7 @@ namespace com.zentevik.velvatix.eap
                             nza = 0;
                         if (ia + 1 >= aa.Length)
                             break;
-                        ca = aa.ToCharArray()[++ia];
+                        ca = aa[++ia];
                     }
 
                     while (isWhitespaceChar(cb) || cb == '0')
@@ -701,7 +701,7 @@ namespace com.zentevik.velvatix.eap
                             nzb = 0;
                         if (ib + 1 >= ab.Length)
                             break;
-                        cb = ab.ToCharArray()[++ib];
+                        cb = ab[++ib];
                     }
 
                     if (isDigitChar(ca) && isDigitChar(cb))
@@ -735,27 +735,27 @@ namespace com.zentevik.velvatix.eap
             {
                 // Only ASCII '0'..'9' count as digits. Unlike char.IsDigit, other Unicode digits
                 // are treated as plain characters.
-                switch ((int)a)
+                switch (a)
                 {
-                    case 48:
+                    case '0':
                         return true;
-                    case 49:
+                    case '1':
                         return true;
-                    case 50:
+                    case '2':
                         return true;
-                    case 51:
+                    case '3':
                         return true;
-                    case 52:
+                    case '4':
                         return true;
-                    case 53:
+                    case '5':
                         return true;
-                    case 54:
+                    case '6':
                         return true;
-                    case 55:
+                    case '7':
                         return true;
-                    case 56:
+                    case '8':
                         return true;
-                    case 57:
+                    case '9':
                         return true;
                 }
                 return false;
@@ -772,8 +772,8 @@ namespace com.zentevik.velvatix.eap
                 int ib = 0;
 
 
-                char ca = a.ToCharArray()[0];
-                char cb = b.ToCharArray()[0];
+                char ca = a[0];
+                char cb = b[0];
 
                 // The longest run of digits wins.  That aside, the greatest
                 // value wins, but we can't know that it will until we've scanned
@@ -782,11 +782,11 @@ namespace com.zentevik.velvatix.eap
                 for (; ; ia++, ib++)
                 {
                     if (ia < a.Length)
-                        ca = a.ToCharArray()[ia];
+                        ca = a[ia];
                     else
                         ca = '\0';
                     if (ib < b.Length)
-                        cb = b.ToCharArray()[ib];
+                        cb = b[ib];
                     else
                         cb = '\0';
                     if (!isDigitChar(ca) && !isDigitChar(cb))
