@@ -661,8 +661,8 @@ namespace com.zentevik.velvatix.eap.db.io
         public int CheckBeginTimeValidity(
                     string scheduleName, string startTime)
         {
-            int timeToReturn = -1;
-            string scheduleTemp = "usp_CheckStartTime";
+            int result = -1;
+            string procedureName = "usp_CheckStartTime";
             FbParameter[] param = new FbParameter[] 
             {
                 new FbParameter("@vScheduleName", FbDbType.VarChar),
@@ -675,11 +675,11 @@ namespace com.zentevik.velvatix.eap.db.io
 
             try
             {
-                timeToReturn = Convert.ToInt32(
+                result = Convert.ToInt32(
                         FireBirdHelper.ExecuteScalar(
                         conn,
                         System.Data.CommandType.StoredProcedure,
-                        scheduleTemp,
+                        procedureName,
                         param));
             }
             catch (Exception e)
@@ -687,7 +687,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 Logger.Instance.Log(e);
             }
 
-            return timeToReturn;
+            return result;
         }
 
         /// <summary>
@@ -697,8 +697,8 @@ namespace com.zentevik.velvatix.eap.db.io
         public int CheckEndTimeValidity(
                     string scheduleName, string endTime)
         {
-            int timeToReturn = -1;
-            string scheduleTemp = "usp_CheckEndTime";
+            int result = -1;
+            string procedureName = "usp_CheckEndTime";
             FbParameter[] param = new FbParameter[] 
             {
                 new FbParameter("@vScheduleName", FbDbType.VarChar),
@@ -709,11 +709,11 @@ namespace com.zentevik.velvatix.eap.db.io
 
             try
             {
-                timeToReturn = Convert.ToInt32(
+                result = Convert.ToInt32(
                         FireBirdHelper.ExecuteScalar(
                         conn,
                         System.Data.CommandType.StoredProcedure,
-                        scheduleTemp,
+                        procedureName,
                         param));
             }
             catch (Exception e)
@@ -721,7 +721,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 Logger.Instance.Log(e);
             }
 
-            return timeToReturn;
+            return result;
         }
 
         /// <summary>
@@ -730,8 +730,8 @@ namespace com.zentevik.velvatix.eap.db.io
         public int CheckInsertTimeSlot(string scheduleName,
                 string startTime, string endTime, int boolToAdd)
         {
-            int timeToReturn = -1;
-            string scheduleTemp = "usp_CheckInsertTimeSlot";
+            int result = -1;
+            string procedureName = "usp_CheckInsertTimeSlot";
             FbParameter[] param = new FbParameter[]
             {
                 new FbParameter("@vScheduleName", FbDbType.VarChar),
@@ -746,11 +746,11 @@ namespace com.zentevik.velvatix.eap.db.io
 
             try
             {
-                timeToReturn = Convert.ToInt32(
+                result = Convert.ToInt32(
                         FireBirdHelper.ExecuteScalar(
                         conn,
                         System.Data.CommandType.StoredProcedure,
-                        scheduleTemp,
+                        procedureName,
                         param));
             }
             catch (Exception e)
@@ -758,7 +758,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 Logger.Instance.Log(e);
             }
 
-            return timeToReturn;
+            return result;
         }
 
         /// <summary>
@@ -767,8 +767,8 @@ namespace com.zentevik.velvatix.eap.db.io
         public int CheckUpdateTimeSlot(int slotID, string startTime,
                         string endTime, int boolToUpdate)
         {
-            int timeToReturn = 0;
-            string scheduleTemp = "usp_CheckUpdateTimeSlot";
+            int result = 0;
+            string procedureName = "usp_CheckUpdateTimeSlot";
             FbParameter[] param = new FbParameter[] 
             {
                 new FbParameter("@intSlotID", FbDbType.Integer),
@@ -786,17 +786,17 @@ namespace com.zentevik.velvatix.eap.db.io
             {
                 // The direct cast requires the scalar to be a boxed int. Any other type throws
                 // InvalidCastException, which is caught and yields 0.
-                timeToReturn = (int)FireBirdHelper.ExecuteScalar(
+                result = (int)FireBirdHelper.ExecuteScalar(
                     conn,
                     System.Data.CommandType.StoredProcedure,
-                    scheduleTemp,
+                    procedureName,
                     param);
             }
             catch (Exception e)
             {
                 Logger.Instance.Log(e);
             }
-            return timeToReturn;
+            return result;
         }
 
         /// <summary>
@@ -805,7 +805,7 @@ namespace com.zentevik.velvatix.eap.db.io
         /// </summary>
         public bool CloneSchedule(string scheduleName, string clonedScheduleName)
         {
-            string scheduleTemp = "usp_CloneSchedule";
+            string procedureName = "usp_CloneSchedule";
             FbParameter[] param = new FbParameter[] 
             {
                 new FbParameter("@scheduleName", FbDbType.VarChar),
@@ -818,7 +818,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 FireBirdHelper.ExecuteNonQuery(
                 conn,
                 System.Data.CommandType.StoredProcedure,
-                scheduleTemp,
+                procedureName,
                 param);
                 return true;
             }
@@ -831,7 +831,7 @@ namespace com.zentevik.velvatix.eap.db.io
 
         public bool RenameSchedule(string scheduleName, string newName)
         {
-            string scheduleTemp = "usp_RenameSchedule";
+            string procedureName = "usp_RenameSchedule";
             FbParameter[] param = new FbParameter[] 
             {
                 new FbParameter("@scheduleName", FbDbType.VarChar),
@@ -844,7 +844,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 FireBirdHelper.ExecuteNonQuery(
                 conn,
                 System.Data.CommandType.StoredProcedure,
-                scheduleTemp,
+                procedureName,
                 param);
                 return true;
             }
@@ -857,7 +857,7 @@ namespace com.zentevik.velvatix.eap.db.io
 
         public bool DeleteTimeSlot(int slotID)
         {
-            string tempSchedule = "usp_DeleteTimeSlot";
+            string procedureName = "usp_DeleteTimeSlot";
             FbParameter[] param = new FbParameter[] 
             {
                 new FbParameter("@intSlotID", FbDbType.Integer)
@@ -872,7 +872,7 @@ namespace com.zentevik.velvatix.eap.db.io
                     FireBirdHelper.ExecuteNonQuery(
                                                     conn,
                                                     System.Data.CommandType.StoredProcedure,
-                                                    tempSchedule,
+                                                    procedureName,
                                                     param));
                 return true;
 
@@ -887,7 +887,7 @@ namespace com.zentevik.velvatix.eap.db.io
 
         public bool DeleteSchedule(string scheduleName)
         {
-            string scheduleTemp = "usp_DeleteSchedule";
+            string procedureName = "usp_DeleteSchedule";
             FbParameter[] param = new FbParameter[] 
             {
                 new FbParameter("@scheduleName", FbDbType.VarChar)
@@ -898,7 +898,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 FireBirdHelper.ExecuteNonQuery(
                 conn,
                 System.Data.CommandType.StoredProcedure,
-                scheduleTemp,
+                procedureName,
                 param);
                 return true;
             }
@@ -916,7 +916,7 @@ namespace com.zentevik.velvatix.eap.db.io
         public int CheckTagDuplication(string tagName)
         {
             int tagID = -1;
-            string scheduleTemp = "usp_CheckTagDuplication";
+            string procedureName = "usp_CheckTagDuplication";
             FbParameter[] param = new FbParameter[]
             {
                 new FbParameter("@tagName", FbDbType.VarChar)
@@ -929,7 +929,7 @@ namespace com.zentevik.velvatix.eap.db.io
                         FireBirdHelper.ExecuteScalar(
                         conn,
                         System.Data.CommandType.StoredProcedure,
-                        scheduleTemp,
+                        procedureName,
                         param));
             }
             catch (Exception e)
@@ -947,7 +947,7 @@ namespace com.zentevik.velvatix.eap.db.io
         public bool SuggestedTagName(string preferredTagName, out string suggestedTagName)
         {
             suggestedTagName = "";
-            string scheduleTemp = "usp_SuggestTagName";
+            string procedureName = "usp_SuggestTagName";
             FbParameter[] param = new FbParameter[]
             {
                 new FbParameter("@prefferedTagName", FbDbType.VarChar)
@@ -960,7 +960,7 @@ namespace com.zentevik.velvatix.eap.db.io
                         FireBirdHelper.ExecuteScalar(
                         conn,
                         System.Data.CommandType.StoredProcedure,
-                        scheduleTemp,
+                        procedureName,
                         param).ToString();
                 return true;
             }
@@ -978,7 +978,7 @@ namespace com.zentevik.velvatix.eap.db.io
         public bool SuggestedScheduleName(string existingSchName, out string newScheduleName)
         {
             newScheduleName = "";
-            string scheduleTemp = "usp_SuggestScheduleName";
+            string procedureName = "usp_SuggestScheduleName";
             FbParameter[] param = new FbParameter[]
             {
                 new FbParameter("@existingSchName", FbDbType.VarChar)
@@ -991,7 +991,7 @@ namespace com.zentevik.velvatix.eap.db.io
                         FireBirdHelper.ExecuteScalar(
                         conn,
                         System.Data.CommandType.StoredProcedure,
-                        scheduleTemp,
+                        procedureName,
                         param).ToString();
                 return true;
             }
@@ -1008,7 +1008,7 @@ namespace com.zentevik.velvatix.eap.db.io
         public bool InsertTag(string tagName, string tagType, ref int tagID)
         {
             tagID = -1;
-            string scheduleTemp = "usp_InsertTag";
+            string procedureName = "usp_InsertTag";
             FbParameter[] param = new FbParameter[] 
             {
                 new FbParameter("@tagName", FbDbType.VarChar),
@@ -1022,7 +1022,7 @@ namespace com.zentevik.velvatix.eap.db.io
                         FireBirdHelper.ExecuteScalar(
                         conn,
                         System.Data.CommandType.StoredProcedure,
-                        scheduleTemp,
+                        procedureName,
                         param));
                 return true;
             }
@@ -1040,7 +1040,7 @@ namespace com.zentevik.velvatix.eap.db.io
                         string mediaFilename, string mediaFilePath, ref int mediaID)
         {
             mediaID = -1;
-            string scheduleTemp = "usp_InsertMedia";
+            string procedureName = "usp_InsertMedia";
             FbParameter[] param = new FbParameter[] 
             {
                 new FbParameter("@tagID", FbDbType.Integer),
@@ -1062,7 +1062,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 FireBirdHelper.ExecuteScalar(
                         conn,
                         System.Data.CommandType.StoredProcedure,
-                        scheduleTemp,
+                        procedureName,
                         param);
                 // The output value is available only after execution. A null value makes
                 // Convert.ToInt32 return 0.
@@ -1078,7 +1078,7 @@ namespace com.zentevik.velvatix.eap.db.io
 
         public bool DeleteMedia(int mediaID)
         {
-            string scheduleTemp = "usp_DeleteMedia";
+            string procedureName = "usp_DeleteMedia";
             FbParameter[] param = new FbParameter[]
             {
                 new FbParameter("@intMediaID", FbDbType.Integer)
@@ -1090,7 +1090,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 FireBirdHelper.ExecuteScalar(
                         conn,
                         System.Data.CommandType.StoredProcedure,
-                        scheduleTemp,
+                        procedureName,
                         param);
                 return true;
             }
@@ -1103,7 +1103,7 @@ namespace com.zentevik.velvatix.eap.db.io
 
         public bool DeleteTag(int tagID)
         {
-            string scheduleTemp = "usp_DeleteTag";
+            string procedureName = "usp_DeleteTag";
             FbParameter[] param = new FbParameter[]
             {
                 new FbParameter("@intTagID", FbDbType.Integer)
@@ -1115,7 +1115,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 FireBirdHelper.ExecuteScalar(
                         conn,
                         System.Data.CommandType.StoredProcedure,
-                        scheduleTemp,
+                        procedureName,
                         param);
                 return true;
             }
@@ -1128,7 +1128,7 @@ namespace com.zentevik.velvatix.eap.db.io
 
         public bool InsertSlotMedia(int slotID, int mediaID, int position)
         {
-            string scheduleTemp = "usp_InsertSlotMedia";
+            string procedureName = "usp_InsertSlotMedia";
             FbParameter[] param = new FbParameter[] 
             {
                 new FbParameter("@intSlotID", FbDbType.Integer),
@@ -1143,7 +1143,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 FireBirdHelper.ExecuteScalar(
                         conn,
                         System.Data.CommandType.StoredProcedure,
-                        scheduleTemp,
+                        procedureName,
                         param);
                 return true;
             }
@@ -1156,7 +1156,7 @@ namespace com.zentevik.velvatix.eap.db.io
 
         public bool DeleteSlotMedia(int slotID, int mediaID, int position)
         {
-            string scheduleTemp = "usp_DeleteSlotMedia";
+            string procedureName = "usp_DeleteSlotMedia";
             FbParameter[] param = new FbParameter[]
             {
                 new FbParameter("@intSlotID", FbDbType.Integer),
@@ -1171,7 +1171,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 FireBirdHelper.ExecuteScalar(
                         conn,
                         System.Data.CommandType.StoredProcedure,
-                        scheduleTemp,
+                        procedureName,
                         param);
                 return true;
             }
@@ -1187,7 +1187,7 @@ namespace com.zentevik.velvatix.eap.db.io
         /// </summary>
         public bool SequenceSlotMedia(int slotID)
         {
-            string scheduleTemp = "usp_SequenceSlotMedia";
+            string procedureName = "usp_SequenceSlotMedia";
             FbParameter[] param = new FbParameter[]
             {
                 new FbParameter("@intSlotID", FbDbType.Integer)
@@ -1199,7 +1199,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 FireBirdHelper.ExecuteScalar(
                     conn,
                     System.Data.CommandType.StoredProcedure,
-                    scheduleTemp,
+                    procedureName,
                     param);
                 return true;
             }
@@ -1216,7 +1216,7 @@ namespace com.zentevik.velvatix.eap.db.io
         /// </summary>
         public bool UpdateSlotMedia(int slotID, int mediaID, int oldPos, int newPos)
         {
-            string scheduleTemp = "usp_UpdateSlotMedia";
+            string procedureName = "usp_UpdateSlotMedia";
             FbParameter[] param = new FbParameter[]
             {
                 new FbParameter("@intSlotID", FbDbType.Integer),
@@ -1234,7 +1234,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 FireBirdHelper.ExecuteScalar(
                         conn,
                         System.Data.CommandType.StoredProcedure,
-                        scheduleTemp,
+                        procedureName,
                         param);
                 return true;
             }
@@ -1247,7 +1247,7 @@ namespace com.zentevik.velvatix.eap.db.io
 
         public bool UpdateMediaSource(int mediaID, string filePath)
         {
-            string scheduleTemp = "usp_UpdateMediaSource";
+            string procedureName = "usp_UpdateMediaSource";
             FbParameter[] param = new FbParameter[]
             {
                 new FbParameter("@mediaId", FbDbType.Integer),
@@ -1261,7 +1261,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 FireBirdHelper.ExecuteScalar(
                         conn,
                         System.Data.CommandType.StoredProcedure,
-                        scheduleTemp,
+                        procedureName,
                         param);
                 return true;
             }
@@ -1423,7 +1423,7 @@ namespace com.zentevik.velvatix.eap.db.io
         public bool RepositionMedia(int slotID, int newOrderPos, ArrayList alOldPositions)
         {
             string SQL_SqlCommand = "";
-            string scheduleTemp = "usp_RepositionMedia";
+            string procedureName = "usp_RepositionMedia";
             ArrayList asSQLCommandsToExec = new ArrayList();
 
             // Clears the staging table so positions from an earlier call are not carried over.
@@ -1457,7 +1457,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 FireBirdHelper.ExecuteScalar(
                         conn,
                         System.Data.CommandType.StoredProcedure,
-                        scheduleTemp,
+                        procedureName,
                         param);
                 return true;
             }
