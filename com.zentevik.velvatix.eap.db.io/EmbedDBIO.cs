@@ -347,14 +347,13 @@ namespace com.zentevik.velvatix.eap.db.io
         {
             try
             {
-                string[] sSeparator = new string[] {"|"};
                 // Each '|'-separated group runs as its own query. An input of "4,9,|12," gives two
                 // queries, one with IN (4,9) and one with IN (12).
-                string[] strings = sAllMediaID.Split(sSeparator[0].ToCharArray());
-                for (int iX=0; iX< strings.Length; iX++)
+                string[] groups = sAllMediaID.Split('|');
+                for (int iX=0; iX< groups.Length; iX++)
                 {
-                    string SQL_TEMP = SQL_FetchMediaByMediaIDRange;
-                    string sMediaIDs = strings[iX];
+                    string sql = SQL_FetchMediaByMediaIDRange;
+                    string sMediaIDs = groups[iX];
                     // Drops a trailing comma so the split below does not produce an empty last
                     // entry.
                     if (sMediaIDs.EndsWith(",")) sMediaIDs = sMediaIDs.Substring(0, sMediaIDs.Length - 1);
@@ -370,13 +369,13 @@ namespace com.zentevik.velvatix.eap.db.io
                     // The IN list is spliced into the SQL text because a single bound parameter
                     // cannot expand to several values. The slot ID is an int, so its text is
                     // digits only.
-                    SQL_TEMP = SQL_TEMP.Replace("@mediaIDs", sMediaIDs);
-                    SQL_TEMP = SQL_TEMP.Replace("@SlotID", slotID.ToString());
+                    sql = sql.Replace("@mediaIDs", sMediaIDs);
+                    sql = sql.Replace("@SlotID", slotID.ToString());
 
                                     using (FbDataReader dr = FireBirdHelper.ExecuteReader(
                     conn,
                     System.Data.CommandType.Text,
-                    SQL_TEMP))
+                    sql))
                     while (dr.Read())
                     {
                         EAPTagType eapTagType;
@@ -866,14 +865,13 @@ namespace com.zentevik.velvatix.eap.db.io
             param[0].Value = slotID;
             try
             {
-                // The affected-row count is converted and discarded, so true means only that no
-                // exception was thrown.
-                Convert.ToBoolean(
-                    FireBirdHelper.ExecuteNonQuery(
+                // The affected-row count is discarded, so true means only that no exception was
+                // thrown.
+                FireBirdHelper.ExecuteNonQuery(
                                                     conn,
                                                     System.Data.CommandType.StoredProcedure,
                                                     procedureName,
-                                                    param));
+                                                    param);
                 return true;
 
             }
@@ -1422,13 +1420,11 @@ namespace com.zentevik.velvatix.eap.db.io
         /// </summary>
         public bool RepositionMedia(int slotID, int newOrderPos, ArrayList alOldPositions)
         {
-            string SQL_SqlCommand = "";
             string procedureName = "usp_RepositionMedia";
             ArrayList asSQLCommandsToExec = new ArrayList();
 
             // Clears the staging table so positions from an earlier call are not carried over.
-            SQL_SqlCommand = "DELETE FROM ReposNumbers;";
-            asSQLCommandsToExec.Add(SQL_SqlCommand);
+            asSQLCommandsToExec.Add("DELETE FROM ReposNumbers;");
 
             for (int index = 0; index < alOldPositions.Count; index++)
             {
@@ -1436,8 +1432,7 @@ namespace com.zentevik.velvatix.eap.db.io
                 // Entries that do not parse as integers are skipped. If every entry is skipped,
                 // the procedure runs against an empty staging table.
                 if (!int.TryParse(alOldPositions[index].ToString(), out oldPosition)) continue;
-                SQL_SqlCommand = "INSERT INTO ReposNumbers values(" + oldPosition.ToString() + ");";
-                asSQLCommandsToExec.Add(SQL_SqlCommand);
+                asSQLCommandsToExec.Add("INSERT INTO ReposNumbers values(" + oldPosition.ToString() + ");");
             }
             // The batch result is not checked, so the procedure still runs even if staging failed.
             ExecBatchCommand(asSQLCommandsToExec);
