@@ -45,7 +45,6 @@ namespace com.zentevik.velvatix.eap.db
             try
             {
                 Assembly cas = Assembly.GetExecutingAssembly();
-                cas.GetManifestResourceNames();
                 // All selected scripts feed this one batch, executed once after parsing.
                 FbBatchExecution fbe = new FbBatchExecution(con);
                 // SortedList enumerates by ascending key, so statements queue in version order.
@@ -54,7 +53,7 @@ namespace com.zentevik.velvatix.eap.db
                     // Only strictly newer scripts run: with prevVersion "5", keys 6 and up run. A
                     // null prevVersion converts to 0, so every script runs; a non-numeric one
                     // throws into the catch below and on to the caller.
-                    if (Convert.ToInt32(kvp.Key) > Convert.ToInt32(prevVersion))
+                    if (kvp.Key > Convert.ToInt32(prevVersion))
                     {
                         Stream resourceStream = cas.GetManifestResourceStream(kvp.Value);
                         TextReader tr = new StreamReader(resourceStream);

@@ -137,7 +137,7 @@ namespace com.zentevik.velvatix.eap.db
                 {
                     // "-un" is the only accepted switch and is matched case-insensitively. Any
                     // other argument list does nothing but print a message.
-                    if (args.Length == 1 && args[0].ToString().ToLower() == "-un")
+                    if (args.Length == 1 && args[0].ToLower() == "-un")
                     {
                         RemoveAllData();
                     }
@@ -207,7 +207,7 @@ namespace com.zentevik.velvatix.eap.db
             }
             // Registry.SetValue takes the full key name, including the HKEY_LOCAL_MACHINE root,
             // that RegistryKey.Name returns.
-            Registry.SetValue(key.Name, _currentVersion, currentVersion.ToString());
+            Registry.SetValue(key.Name, _currentVersion, currentVersion);
             Registry.SetValue(key.Name, _installationPath, installationPath);
             key.Close();
         }
