@@ -50,9 +50,9 @@ namespace com.zentevik.velvatix.eap.export {
             XmlTextWriter xmlWriter = new XmlTextWriter(xmlScheduleFile, null);
             bool isLongRunning = false;
             ArrayList ret = new ArrayList();
-            Hashtable mediaList = null;
+            Hashtable slotMedia = null;
             EAPMedia media;
-            SortedList<int, EAPMedia> mediaList2 = new SortedList<int, EAPMedia>();
+            SortedList<int, EAPMedia> sortedMedia = new SortedList<int, EAPMedia>();
             string tagname = "";
             string src = "";
             try {
@@ -105,10 +105,10 @@ namespace com.zentevik.velvatix.eap.export {
                 for (int i = 0; i < list.Count; i++)
                 {                    
                     int slotid = SlotFunctions.getInstance().getSlotId(list[i].ToString(), slotList);
-                    mediaList = delegateFetchSlotMedia(slotid);
+                    slotMedia = delegateFetchSlotMedia(slotid);
 
                     // Slots without media produce no seq element at all.
-                    if (mediaList.Count > 0)
+                    if (slotMedia.Count > 0)
                     {                                                
                         xmlWriter.WriteStartElement("", TGN_SEQ, "");
 
@@ -123,18 +123,18 @@ namespace com.zentevik.velvatix.eap.export {
                         }
 
 
-                        foreach (DictionaryEntry media2 in mediaList)
+                        foreach (DictionaryEntry slotEntry in slotMedia)
                         {
-                            int mediaID = Convert.ToInt32(media2.Value);
+                            int mediaID = Convert.ToInt32(slotEntry.Value);
                             media = delegateFetchMediaByMediaID(mediaID);
                             // Entries are re-keyed by the slot-media key so the SortedList gives
                             // playback order. A duplicate key makes Add throw, which aborts the
                             // whole export and returns null.
-                            mediaList2.Add((int)media2.Key, media);                            
+                            sortedMedia.Add((int)slotEntry.Key, media);                            
                         }
 
-                        foreach (KeyValuePair<int, EAPMedia> media2 in mediaList2) {                            
-                            media = media2.Value;
+                        foreach (KeyValuePair<int, EAPMedia> pair in sortedMedia) {                            
+                            media = pair.Value;
                             if (media.MediaType == EAPMediaType.IMAGE) {
                                 tagname = TGN_IMG;
                             } else {
@@ -169,7 +169,7 @@ namespace com.zentevik.velvatix.eap.export {
 
                         // Must be cleared for each slot; otherwise the previous slot's media would
                         // be written again and its keys would collide with this slot's keys.
-                        mediaList2.Clear();
+                        sortedMedia.Clear();
                         xmlWriter.WriteEndElement();
                     }
                 }
