@@ -296,11 +296,11 @@ namespace com.zentevik.velvatix.eap.import
             {
                 // The stored name is the upper-cased hash plus ".JPG". For example, hash "ab12"
                 // gives "AB12.JPG".
-                string LowerCaseFileName = this.FileHashName.ToUpper() + ".JPG";
+                string storedFileName = this.FileHashName.ToUpper() + ".JPG";
                 //CONTENTFOLDERPATH is used to display use in the mediawindow as well as database.
-                this.FileNameToSave = ".\\Contents\\" + LowerCaseFileName;
+                this.FileNameToSave = ".\\Contents\\" + storedFileName;
 
-                string sPhysPath = this.ObscureFullDirectory + "\\" + LowerCaseFileName;
+                string sPhysPath = this.ObscureFullDirectory + "\\" + storedFileName;
 
                 // A file with the same hash is already stored, so it is not written again. The
                 // finally block still deletes the resized temporary file.
@@ -329,7 +329,7 @@ namespace com.zentevik.velvatix.eap.import
 
                 // Thumbnails are made from the saved, enhanced file rather than from the resized
                 // temporary file.
-                PrepareThumbnails(LowerCaseFileName, sPhysPath, EAPEncoderParameters, EAPImageCodecInfo);
+                PrepareThumbnails(storedFileName, sPhysPath, EAPEncoderParameters, EAPImageCodecInfo);
                 return true;
             }
             catch (Exception ex)

@@ -40,7 +40,7 @@ namespace com.zentevik.velvatix.eap.import
 
             string slideName = "";
 
-            int sliidId = 0;
+            int slideId = 0;
 
             int tagId = 0;
             bool isTagAdded = false;
@@ -65,11 +65,11 @@ namespace com.zentevik.velvatix.eap.import
                 {
                     // Numbering counts only the kept slides in dictionary order. Slides with audio
                     // or video, or a repeated hash, shift the numbers.
-                    sliidId++;
-                    slideName = SLIDENAME + (sliidId).ToString();
+                    slideId++;
+                    slideName = SLIDENAME + (slideId).ToString();
                     // Third progress phase. With 5 slides, the first kept slide reports 11 of 15.
                     // BeginInvoke runs the handler asynchronously and throws if it is unset.
-                    importProgPPTEventHandler.BeginInvoke(slideName, ((keys.Count * 2) + sliidId), keys.Count * 3, EAPTagType.PPT.ToString(), null, null);
+                    importProgPPTEventHandler.BeginInvoke(slideName, ((keys.Count * 2) + slideId), keys.Count * 3, EAPTagType.PPT.ToString(), null, null);
                     this.FileHashName = key;
                     this.ResizedFilePath = this.imageList[key];
                     this.SaveMedia();
@@ -140,7 +140,7 @@ namespace com.zentevik.velvatix.eap.import
             int slideHeight;
             bool hasMedias;
 
-            Slide prevSlide = null;
+            Slide slide = null;
             System.Drawing.Image slideImage = null;
 
             bool IsListed = false;
@@ -320,13 +320,13 @@ namespace com.zentevik.velvatix.eap.import
                 Presentation pres = new Aspose.Slides.Presentation(temporaryFile);
                 slideWidth = pres.SlideSize.Width;
                 slideHeight = pres.SlideSize.Height;
-                prevSlide = null;
+                slide = null;
                 // Second progress phase, steps N+1 to 2N out of N*3.
                 for (int i = 1; i <= pres.Slides.LastSlidePosition; i++)
                 {
                     importProgPPTEventHandler.BeginInvoke(filePath, pres.Slides.LastSlidePosition + i, pres.Slides.LastSlidePosition * 3, EAPTagType.PPT.ToString(), null, null);
                     // This object represents a Slide and All slide docuement properties.
-                    prevSlide = pres.GetSlideByPosition(i);
+                    slide = pres.GetSlideByPosition(i);
                     // The previous temporary file, the written presentation the first time, is no
                     // longer needed.
                     File.Delete(temporaryFile);
@@ -336,7 +336,7 @@ namespace com.zentevik.velvatix.eap.import
                     hasMedias = false;
 
                     // Slides containing audio or video frames are not rendered or imported.
-                    foreach (Shape shape in prevSlide.Shapes)
+                    foreach (Shape shape in slide.Shapes)
                     {
                         if (shape is AudioFrame || shape is VideoFrame)
                         {
@@ -358,7 +358,7 @@ namespace com.zentevik.velvatix.eap.import
                             }
                         }
 
-                        this.objImgProcess.ImportResize(prevSlide, slideWidth, slideHeight, out slideImage);
+                        this.objImgProcess.ImportResize(slide, slideWidth, slideHeight, out slideImage);
                         filePathToOpen = Path.GetTempFileName(); ;
                         // Saved without a codec argument. SaveMedia later re-encodes this file as
                         // JPEG and deletes it.
