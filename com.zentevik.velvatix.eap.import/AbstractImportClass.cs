@@ -298,7 +298,7 @@ namespace com.zentevik.velvatix.eap.import
                 // gives "AB12.JPG".
                 string storedFileName = this.FileHashName.ToUpper() + ".JPG";
                 //CONTENTFOLDERPATH is used to display use in the mediawindow as well as database.
-                this.FileNameToSave = ".\\Contents\\" + storedFileName;
+                this.FileNameToSave = CONTENTFOLDERPATH + "\\" + storedFileName;
 
                 string sPhysPath = this.ObscureFullDirectory + "\\" + storedFileName;
 
@@ -309,7 +309,7 @@ namespace com.zentevik.velvatix.eap.import
 
                 // Image.FromFile keeps the file locked until the image is disposed. The image must
                 // be disposed before the finally block deletes it.
-                resizedImage = Image.FromFile((ResizedFilePath));
+                resizedImage = Image.FromFile(ResizedFilePath);
 
                 workingGraph = Graphics.FromImage(resizedImage);
 

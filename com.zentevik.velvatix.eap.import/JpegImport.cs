@@ -76,7 +76,7 @@ namespace com.zentevik.velvatix.eap.import
             try
             {
                 // A file that cannot be read or hashed is also reported in the duplicate list.
-                if (!InitMediaImport((filePath)))
+                if (!InitMediaImport(filePath))
                 {
                     listDuplicates.Add(filePath);
                     return false;

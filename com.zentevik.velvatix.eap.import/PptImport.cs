@@ -66,7 +66,7 @@ namespace com.zentevik.velvatix.eap.import
                     // Numbering counts only the kept slides in dictionary order. Slides with audio
                     // or video, or a repeated hash, shift the numbers.
                     slideId++;
-                    slideName = SLIDENAME + (slideId).ToString();
+                    slideName = SLIDENAME + slideId.ToString();
                     // Third progress phase. With 5 slides, the first kept slide reports 11 of 15.
                     // BeginInvoke runs the handler asynchronously and throws if it is unset.
                     importProgPPTEventHandler.BeginInvoke(slideName, ((keys.Count * 2) + slideId), keys.Count * 3, EAPTagType.PPT.ToString(), null, null);
@@ -240,14 +240,13 @@ namespace com.zentevik.velvatix.eap.import
                                             paragraph.BulletColor = myBulletColor;
                                             paragraph.BulletHeight = myBulletHeight;
 
-                                            paragraph.BulletCharacter = Convert.ToChar(myBulletChar);
+                                            paragraph.BulletCharacter = myBulletChar;
                                         }
                                     }
                                     if (paragraph.Portions != null)
                                     {
                                         foreach (Portion portion in paragraph.Portions)
                                         {
-                                            string sText = portion.Text;
                                             int fontIndex = portion.FontIndex;
                                             Aspose.Slides.FontEntity font = ppt.Fonts[fontIndex];
                                             // Font changes apply to the shared font table, so they
@@ -262,11 +261,9 @@ namespace com.zentevik.velvatix.eap.import
                         {
                             PictureFrame Pframe = (PictureFrame)shape;
 
-                            byte pImageBrightness = Pframe.Brightness;
                             // The picture brightness is changed before the presentation is written
                             // to the temporary file and the slides are rendered.
                             Pframe.Brightness = 100;
-                            pImageBrightness = Pframe.Brightness;
                         }
                     }
                     for (int j = 0; j < oSlide.Placeholders.Count; j++)
@@ -302,7 +299,6 @@ namespace com.zentevik.velvatix.eap.import
                                 {
                                     foreach (Portion portion in paragraph.Portions)
                                     {
-                                        string sText = portion.Text;
                                         int fontIndex = portion.FontIndex;
                                         Aspose.Slides.FontEntity font = ppt.Fonts[fontIndex];
                                         font.Quality = FontQuality.Antialiased;
@@ -359,7 +355,7 @@ namespace com.zentevik.velvatix.eap.import
                         }
 
                         this.objImgProcess.ImportResize(slide, slideWidth, slideHeight, out slideImage);
-                        filePathToOpen = Path.GetTempFileName(); ;
+                        filePathToOpen = Path.GetTempFileName();
                         // Saved without a codec argument. SaveMedia later re-encodes this file as
                         // JPEG and deletes it.
                         slideImage.Save(filePathToOpen);
