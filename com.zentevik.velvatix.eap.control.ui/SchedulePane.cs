@@ -35,7 +35,7 @@ namespace com.zentevik.velvatix.eap.control.ui
 		private FilmstripPane filmstripPane;
 
 		public event DragDropEventHandler OnPictureDropped;
-		public event EventHandler OnRespositioning;
+		public event EventHandler OnRepositioning;
 		public event MouseEventHandler OnSchMouseClick;
 		public event IndexChangeEventHandler OnSelectedIndexChange;
 		public event MouseEventHandler OnThumbnailMouseClick;
@@ -302,7 +302,7 @@ namespace com.zentevik.velvatix.eap.control.ui
 
 		private void thumbnailPane_OnDragDropStart(object sender, EventArgs e)
 		{
-			OnRespositioning(this, e);
+			OnRepositioning(this, e);
 		}
 
 		private void filmstripPane_OnDragDropPicture(object sender, DragDropEventArgs e)
@@ -312,7 +312,7 @@ namespace com.zentevik.velvatix.eap.control.ui
 
 		private void filmstripPane_OnDragDropStart(object sender, EventArgs e)
 		{
-			OnRespositioning(this, e);
+			OnRepositioning(this, e);
 		}
 
 		private void filmstripPane_MouseClick(object sender, MouseEventArgs e)

@@ -14,7 +14,7 @@ namespace com.zentevik.velvatix.eap.control.ui
     {
         internal ThumbPaneHeader pnlHeader;
         private EAPTag _eapTag;
-        public event System.EventHandler OnHeaderDoubleCLick;
+        public event System.EventHandler OnHeaderDoubleClick;
         public event MouseEventHandler OnThumbnailMouseDoubleClick;
         public event MouseEventHandler OnThumbnailMouseClick;
         public event DragDropEventHandler OnDragDropPicture;
@@ -225,8 +225,8 @@ namespace com.zentevik.velvatix.eap.control.ui
         {
             // Toggles before raising the event, so subscribers see the new selection.
             flpMain.SelectToggleAllPicture();
-            if (OnHeaderDoubleCLick != null)
-                OnHeaderDoubleCLick(this, EventArgs.Empty);
+            if (OnHeaderDoubleClick != null)
+                OnHeaderDoubleClick(this, EventArgs.Empty);
         }
 
         /// <summary>

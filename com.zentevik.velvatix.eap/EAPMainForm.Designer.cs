@@ -259,7 +259,7 @@ namespace com.zentevik.velvatix.eap
             this.schedulePane.Name = "schedulePane";
             this.schedulePane.TabIndex = 1;
             this.schedulePane.OnPictureDropped += new com.zentevik.velvatix.eap.control.ui.DragDropEventHandler(this.schedulePane_OnPictureDropped);
-            this.schedulePane.OnRespositioning += new System.EventHandler(this.schedulePane_OnRespositioning);
+            this.schedulePane.OnRepositioning += new System.EventHandler(this.schedulePane_OnRepositioning);
             this.schedulePane.OnSchMouseClick += new System.Windows.Forms.MouseEventHandler(this.schedulePane_OnSchMouseClick);
             this.schedulePane.OnSelectedIndexChange += new com.zentevik.velvatix.eap.control.ui.IndexChangeEventHandler(this.schedulePane_OnSelectedIndexChange);
             this.schedulePane.OnThumbnailMouseClick += new System.Windows.Forms.MouseEventHandler(this.schedulePane_OnSchMouseClick);

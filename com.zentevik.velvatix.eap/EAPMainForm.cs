@@ -262,7 +262,7 @@ namespace com.zentevik.velvatix.eap
             DisplaySlotMedia(_slotID);
         }
 
-        private void schedulePane_OnRespositioning(object sender, EventArgs e)
+        private void schedulePane_OnRepositioning(object sender, EventArgs e)
         {
             _dragFromSlot = true;
         }

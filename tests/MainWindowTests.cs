@@ -204,7 +204,7 @@ namespace com.zentevik.velvatix.eap.tests
         {
             FillSlotA();
             SelectInSlot(3);
-            Call("schedulePane_OnRespositioning", SlotPane, EventArgs.Empty);
+            Call("schedulePane_OnRepositioning", SlotPane, EventArgs.Empty);
             Call("schedulePane_OnPictureDropped", SlotPane, new DragDropEventArgs(1));
             Assert.Equal(new[] { media[0], media[2], media[1] }, SlotMediaIDs(slotA));
         }
