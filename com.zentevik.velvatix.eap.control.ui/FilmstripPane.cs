@@ -190,7 +190,6 @@ namespace com.zentevik.velvatix.eap.control.ui
                     ShowLargeViewPic(lrgViewImage);
                 }
             }
-            this._lrgViewImage = filePath;
             this.LrgViewImage = filePath;
         }        
 

@@ -45,7 +45,7 @@ namespace com.zentevik.velvatix.eap.control.ui
             this.lblTagName.AutoEllipsis = true;
             this.lblTagName.AutoSize = true;
             this.lblTagName.BackColor = System.Drawing.Color.Transparent;
-            this.lblTagName.Location = new System.Drawing.Point(ThumbPaneHeader.UNDERLINE_Y, 5);
+            this.lblTagName.Location = new System.Drawing.Point(28, 5);
             this.lblTagName.Name = "lblTagName";
             this.lblTagName.Size = new System.Drawing.Size(35, 13);
             this.lblTagName.TabIndex = 0;

@@ -11,8 +11,7 @@ namespace com.zentevik.velvatix.eap.control.ui
     public partial class ThumbPaneHeader : FlowLayoutPanel
     {
         /// <summary>
-        /// Y of the line drawn under the header. The designer also uses it as the name label's left
-        /// offset.
+        /// Y of the line drawn under the header.
         /// </summary>
         private const int UNDERLINE_Y = 28;
         public event EventHandler OnHeaderDoubleClick;

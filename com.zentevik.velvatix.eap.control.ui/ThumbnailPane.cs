@@ -118,8 +118,7 @@ namespace com.zentevik.velvatix.eap.control.ui
                 flpMain.Location = new Point(0, 35);
                 // A tag pane grows with its thumbnails instead of scrolling.
                 flpMain.AutoSize = true;
-                flpMain.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left)
-                            | AnchorStyles.Right));
+                flpMain.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             }
         }
 
