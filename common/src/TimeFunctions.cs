@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Globalization;
+using com.zentevik.velvatix.eap.eapstructs;
 
 namespace com.zentevik.velvatix.eap.EAPCommon
 {
@@ -73,13 +74,13 @@ namespace com.zentevik.velvatix.eap.EAPCommon
 
         public string getSlotTimeRange24h(string slot)
         {
-            return getSlotTime24h(slot, 0) + " - " + getSlotTime24h(slot, 1);
+            return getSlotTime24h(slot, (int)SlotType.Beginning) + " - " + getSlotTime24h(slot, (int)SlotType.Ending);
         }
 
         public string getSlotTimeRange12h(string slot)
         {
-            return getSlotTime(slot, 0).ToString("hh:mm tt", CultureInfo.InvariantCulture) + " - "
-                + getSlotTime(slot, 1).ToString("hh:mm tt", CultureInfo.InvariantCulture);
+            return getSlotTime(slot, (int)SlotType.Beginning).ToString("hh:mm tt", CultureInfo.InvariantCulture) + " - "
+                + getSlotTime(slot, (int)SlotType.Ending).ToString("hh:mm tt", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -109,8 +110,8 @@ namespace com.zentevik.velvatix.eap.EAPCommon
         {
             public int Compare(object x, object y)
             {
-                return SlotFunctions.getInstance().getSlotTime(x.ToString(), 0)
-                    .CompareTo(SlotFunctions.getInstance().getSlotTime(y.ToString(), 0));
+                return SlotFunctions.getInstance().getSlotTime(x.ToString(), (int)SlotType.Beginning)
+                    .CompareTo(SlotFunctions.getInstance().getSlotTime(y.ToString(), (int)SlotType.Beginning));
             }
         }
     }
