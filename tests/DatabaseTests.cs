@@ -11,7 +11,7 @@ using Xunit;
 namespace com.zentevik.velvatix.eap.tests
 {
     /// <summary>
-    /// The rules the EAP jobs rest on, through EmbedDBIO, against a database the maintenance
+    /// The rules the EAP program rests on, through EmbedDBIO, against a database the maintenance
     /// program built.
     /// </summary>
     public class DatabaseTests
