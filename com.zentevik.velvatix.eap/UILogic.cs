@@ -184,22 +184,22 @@ namespace com.zentevik.velvatix.eap
 
         public int CheckStartTime(string scheduleName, string startTime)
         {
-            int bRetVal = objDBIO.CheckBeginTimeValidity(scheduleName, startTime);
+            int iRetVal = objDBIO.CheckBeginTimeValidity(scheduleName, startTime);
 
-            if (bRetVal < 0)
+            if (iRetVal < 0)
                 System.Console.WriteLine("Unable to CheckStartTime()");
 
-            return bRetVal;
+            return iRetVal;
         }
 
         public int CheckEndTime(string scheduleName, string endTime)
         {
-            int bRetVal = objDBIO.CheckEndTimeValidity(scheduleName, endTime);
+            int iRetVal = objDBIO.CheckEndTimeValidity(scheduleName, endTime);
 
-            if (bRetVal < 0)
+            if (iRetVal < 0)
                 System.Console.WriteLine("Unable to CheckEndTime()");
 
-            return bRetVal;
+            return iRetVal;
         }
 
         public int AddTimeslot(string scheduleName, string startTime, string endTime, int boolToAdd)
