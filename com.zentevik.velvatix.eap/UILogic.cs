@@ -142,16 +142,13 @@ namespace com.zentevik.velvatix.eap
         // get mediaID for slot operation
         public int FetchMediaBySource(String source, String title, int tagID)
         {
-            int mediaID = objDBIO.FetchMediaBySource(source, title, tagID);
-            return mediaID;
+            return objDBIO.FetchMediaBySource(source, title, tagID);
         }
 
         //fetch all schedules available in the DB
         public List<string> FetchAllSchedule()
         {
-            List<String> arSchedules = objDBIO.FetchAllSchedule();
-           
-            return arSchedules;
+            return objDBIO.FetchAllSchedule();
         }
 
         //fetch the slots of the selected schedule
@@ -166,9 +163,7 @@ namespace com.zentevik.velvatix.eap
 
         public Boolean FetchSlotByTime(int slotID, ref string startTime, ref string endTime)
         {
-            bool bRetVal = objDBIO.FetchSlotByTime(slotID, ref startTime, ref endTime);
-
-            return bRetVal;
+            return objDBIO.FetchSlotByTime(slotID, ref startTime, ref endTime);
 
         }
 
@@ -341,8 +336,7 @@ namespace com.zentevik.velvatix.eap
             tagDlg.ShowDialog(dlgOwner);
             tagDlg.Dispose();
 
-            var chosenTag = tagDlg.SelectedTag;
-            return chosenTag;
+            return tagDlg.SelectedTag;
         }
 
         /// <summary>
@@ -492,9 +486,7 @@ namespace com.zentevik.velvatix.eap
 
         public int CheckTagDuplication(string tagName)
         {
-            int ret = -1;
-
-            ret = objDBIO.CheckTagDuplication(tagName);
+            int ret = objDBIO.CheckTagDuplication(tagName);
 
             if (ret < 0)
                 System.Console.WriteLine("Unable to CheckTagDuplication()");
@@ -636,8 +628,7 @@ namespace com.zentevik.velvatix.eap
         // increase order position
         public bool IncreaseSlotMediaPos(int slotID, int orderPos)
         {
-            bool bRetVal = objDBIO.IncreaseSlotMediaPos(slotID, orderPos);
-            return bRetVal;
+            return objDBIO.IncreaseSlotMediaPos(slotID, orderPos);
         }
 
         // reposition media
