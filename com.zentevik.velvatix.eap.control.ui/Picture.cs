@@ -94,7 +94,7 @@ namespace com.zentevik.velvatix.eap.control.ui
             }
         }
 
-        Font font = new Font("Tahoma", 8.25f, FontStyle.Regular);
+        Font font = EAPConstants.DefaultFont;
 
         // Constructor for regular picture.
         public Picture(EAPMedia eapMedia, AreaType pPictureForArea, ThumbDisplayType pDisplayType)
